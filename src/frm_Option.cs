@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace QuaveZa
+{
+    public partial class frm_Option : Form
+    {
+        public frm_Option()
+        {
+            InitializeComponent();
+        }
+    }
+}
