@@ -222,7 +222,7 @@ namespace QuaveZa
             bool EnabledFahrenheit = value_unit_titile[Index_Temperature].Contains("°F");      //温度の項目文字列に"°F"が含まれていればtrue
             string TempUnit = EnabledFahrenheit ? "°F" : "℃";                                 //単位文字列設定
 
-            d_info.FileSaveMode = LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDF_USB : Enum_FileSaveMode.USB;
+            d_info.FileSaveMode = LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDF : Enum_FileSaveMode.CSV;
             d_info.NumberTitle = "番号";
             d_info.DateAndTimeTitle = "日時";
             d_info.ReferenceTitle = "備考";
@@ -557,8 +557,8 @@ namespace QuaveZa
 
 
             Class_CommunicationUnit.Start_Compulsion(CommunicationParameter);
-            One_Real_Data.DataType = CommunicationParameter.CompletedNormally ? ENUM_DataListRowType.NormalData
-                                                                              : ENUM_DataListRowType.Error;
+            One_Real_Data.DataType = CommunicationParameter.CompletedNormally ? ENUM_DataListRowType.Value
+                                                                              : ENUM_DataListRowType.Invalid;
             // Reading rows go into RealTimeData, which must already be built for the current
             // InspectionMode (see RefreshRealTimeData).
             ACL100CTHAddOneData(LogStickParameter.CorrectionValue8ch, LogStickParameter.RealTimeData, One_Real_Data);
@@ -1096,7 +1096,7 @@ namespace QuaveZa
                     return null;
                 switch (LogStickParameter.Status_)
                 {
-                    case Enum_LogStickStatus.RecReservedWait:
+                    case Class_ParameterStat.Reservation_:
                         return null;
                 }
 
@@ -1246,7 +1246,7 @@ namespace QuaveZa
                 {
                     return new Class_InfomationRow(
                              new Class_InfomationCell(
-                                 LogStickParameter.Status_ == Enum_LogStickStatus.NotRecordedYet ? "" : "動作状態",
+                                 LogStickParameter.Status_ == Class_ParameterStat.StandBy ? "" : "動作状態",
                                  Color.Empty,
                                  Color.Black,
                                  DataGridViewContentAlignment.MiddleRight),
@@ -1297,9 +1297,9 @@ namespace QuaveZa
                     // The reservation rows are hidden in states where no reservation time applies.
                     switch (LogStickParameter.Status_)
                     {
-                        case Enum_LogStickStatus.NotRecordedYet:
-                        case Enum_LogStickStatus.BatteryError:
-                        case Enum_LogStickStatus.FlashMemoryError:
+                        case Class_ParameterStat.StandBy:
+                        case Class_ParameterStat.Halt:
+                        case Class_ParameterStat.MemoryError:
                             return null;
                     }
 
@@ -1331,9 +1331,9 @@ namespace QuaveZa
                     return null;
                 switch (LogStickParameter.Status_)
                 {
-                    case Enum_LogStickStatus.NotRecordedYet:
-                    case Enum_LogStickStatus.BatteryError:
-                    case Enum_LogStickStatus.FlashMemoryError:
+                    case Class_ParameterStat.StandBy:
+                    case Class_ParameterStat.Halt:
+                    case Class_ParameterStat.MemoryError:
                         return null;
                 }
 

@@ -138,7 +138,7 @@ namespace QuaveZa {
             // Data whose model name differs from this module's MODEL_NAME is rejected with null,
             // so callers must check the result before indexing it.
             if (d_info.ModelNeme != MODEL_NAME) return null;
-            d_info.FileSaveMode = this.LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.DataAndPDF : Enum_FileSaveMode.Data;
+            d_info.FileSaveMode = this.LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDF : Enum_FileSaveMode.CSV;
             d_info.NumberTitle = "番号";
             d_info.DateAndTimeTitle = "日時";
             d_info.ReferenceTitle = "備考";
@@ -244,7 +244,7 @@ namespace QuaveZa {
             Class_AllCommunicationParameter ACP = new Class_AllCommunicationParameter();
             ACP += (Class_abstract_OneCommunicationUnit_ResHeaderFooter)CommandACL10CTH_33.GetCommand_(new_row);
             Class_CommunicationUnit.Start_Compulsion(ACP);
-            new_row.DataType = ACP.CompletedNormally ? ENUM_DataListRowType.MEASUREMENT : ENUM_DataListRowType.NG;
+            new_row.DataType = ACP.CompletedNormally ? ENUM_DataListRowType.Value : ENUM_DataListRowType.Invalid;
             ACL10CAddOneData(this.LogStickParameter.CorrectionValue, this.LogStickParameter.RealTimeData, new_row);
         }
 
@@ -455,11 +455,11 @@ namespace QuaveZa {
             get {
                 if (!LogStickParameter.ReadFlag) return null;
                 switch (LogStickParameter.Status_) {
-                    case Class_Status.Enum_Action.Stop:
-                    case Class_Status.Enum_Action.Rec:
-                    case Class_Status.Enum_Action.RecEnd:
+                    case Class_ParameterStat.StandBy:
+                    case Class_ParameterStat.Recording_:
+                    case Class_ParameterStat.Finished:
                         break;
-                    case Class_Status.Enum_Action.Reserve:
+                    case Class_ParameterStat.Reservation_:
                         return null;
                 }
                 return new Class_Infomation()
@@ -634,7 +634,7 @@ namespace QuaveZa {
                     string Str1 = "";
                     // In the RecStop state the label is left blank and only the state text is
                     // shown.
-                    if (LogStickParameter.Status_ == Class_Status.Enum_Action.RecStop) {
+                    if (LogStickParameter.Status_ == Class_ParameterStat.Stop) {
                         Str1 = "";
                     } else {
                         Str1 = "動作状態";
@@ -680,9 +680,9 @@ namespace QuaveZa {
                     // The reserved start time is shown for every state except Stop, Rec and
                     // RecEnd.
                     switch (LogStickParameter.Status_) {
-                        case Class_Status.Enum_Action.Stop:
-                        case Class_Status.Enum_Action.Rec:
-                        case Class_Status.Enum_Action.RecEnd: return null;
+                        case Class_ParameterStat.StandBy:
+                        case Class_ParameterStat.Recording_:
+                        case Class_ParameterStat.Finished: return null;
                     }
                     // Only day, hour and minute are shown, so the reserved start must fall within
                     // the month the reader can infer.
@@ -701,9 +701,9 @@ namespace QuaveZa {
             get {
                 if (!LogStickParameter.ReadFlag) return null;
                 switch (LogStickParameter.Status_) {
-                    case Class_Status.Enum_Action.Stop:
-                    case Class_Status.Enum_Action.Rec:
-                    case Class_Status.Enum_Action.RecEnd: return null;
+                    case Class_ParameterStat.StandBy:
+                    case Class_ParameterStat.Recording_:
+                    case Class_ParameterStat.Finished: return null;
                 }
                 return new Class_InfomationRow(
                            new Class_InfomationCell[] {

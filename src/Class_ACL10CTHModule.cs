@@ -1,9 +1,7 @@
 using System;
-using LogStick_Interface;
 using System.Windows.Forms;
 
 using System.Drawing;
-using LogStick_CommonLogic;
 
 
 namespace QuaveZa
@@ -254,7 +252,7 @@ namespace QuaveZa
             string tempvalueunit = healing ? "°F" : "℃";
             // The file save mode follows the connected device's PDF flag, not the one inside
             // d_info.
-            d_info.FileSaveMode = (this.LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.dfmBOTH : Enum_FileSaveMode.dfmJPCSV);
+            d_info.FileSaveMode = (this.LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDF : Enum_FileSaveMode.CSV);
             d_info.NumberTitle = "番号";
             d_info.DateAndTimeTitle = "日時";
             d_info.ReferenceTitle = "備考";
@@ -503,7 +501,7 @@ namespace QuaveZa
             acp += CommandACL10CTH_33.GetCommand_(r_data);
 
             Class_CommunicationUnit.Start_Compulsion(acp);
-            r_data.DataType = acp.CompletedNormally ? ENUM_DataListRowType.dlrtNormal : ENUM_DataListRowType.dlrtSensorError ;
+            r_data.DataType = acp.CompletedNormally ? ENUM_DataListRowType.Value : ENUM_DataListRowType.Invalid ;
 
             // RefreshRealTimeData must have run first, or RealTimeData is not a set of columns for
             // this model.
@@ -817,7 +815,7 @@ namespace QuaveZa
 
                 switch (this.LogStickParameter.Status_)
                 {
-                    case Enum_Status.Waiting:
+                    case Class_ParameterStat.StandBy:
                         return null;
                     default:
                         break;
@@ -1075,7 +1073,7 @@ namespace QuaveZa
                     string title = "";
                     switch (this.LogStickParameter.Status_)
                     {
-                        case Enum_Status.Ready:
+                        case Class_ParameterStat.OFF:
                             title = "";
                             break;
                         default:
@@ -1133,10 +1131,10 @@ namespace QuaveZa
                     // reservation or recording exists.
                     switch (this.LogStickParameter.Status_)
                     {
-                        case Enum_Status.Recording:
-                        case Enum_Status.ReservedRecording:
-                        case Enum_Status.ForcedStopByLowVoltage:
-                        case Enum_Status.Waiting:
+                        case Class_ParameterStat.Recording_:
+                        case Class_ParameterStat.Reservation_:
+                        case Class_ParameterStat.Halt:
+                        case Class_ParameterStat.StandBy:
                             break;
                         default:
                             return null;
@@ -1163,10 +1161,10 @@ namespace QuaveZa
                 { return null; }
                 switch (this.LogStickParameter.Status_)
                 {
-                    case Enum_Status.Recording:
-                    case Enum_Status.ReservedRecording:
-                    case Enum_Status.ForcedStopByLowVoltage:
-                    case Enum_Status.Waiting:
+                    case Class_ParameterStat.Recording_:
+                    case Class_ParameterStat.Reservation_:
+                    case Class_ParameterStat.Halt:
+                    case Class_ParameterStat.StandBy:
                         break;
                     default:
                         return null;
@@ -1192,7 +1190,7 @@ namespace QuaveZa
                 string aaa = "";
                 switch (this.LogStickParameter.RecMode)
                 {
-                    case Enum_RecordingTimeMode.OneTime:
+                    case Enum_RecMode.OneTime:
                         aaa = "ワンタイム";
                         break;
                     default:

@@ -203,7 +203,7 @@ namespace QuaveZa
             // setting, so reloaded data keeps the unit it was saved with.
             var temp_fahrenheit = value_unit_titile[Index_Temperature].Contains("°F");
             var temp_unit = temp_fahrenheit ? "°F" : "℃";
-            d_info.FileSaveMode = LogStickParameter.HardInfomation.PDF_Save == true ? Enum_FileSaveMode.DATA_PDF : Enum_FileSaveMode.DATA;
+            d_info.FileSaveMode = LogStickParameter.HardInfomation.PDF_Save == true ? Enum_FileSaveMode.PDF : Enum_FileSaveMode.CSV;
 
 
             d_info.NumberTitle = "番号";
@@ -437,7 +437,7 @@ namespace QuaveZa
             _parameter += (Class_abstract_OneCommunicationUnit_ResHeaderFooter)CommandACL10CTH_32.GetCommand_(r_data); //気温測定
             _parameter += (Class_abstract_OneCommunicationUnit_ResHeaderFooter)CommandACL10CTH_33.GetCommand_(r_data); //湿度測定
             Class_CommunicationUnit.Start_Compulsion(_parameter);
-            r_data.DataType = _parameter.CompletedNormally == true ? ENUM_DataListRowType.NORMAL : ENUM_DataListRowType.PROBLEM;
+            r_data.DataType = _parameter.CompletedNormally == true ? ENUM_DataListRowType.Value : ENUM_DataListRowType.Invalid;
             ACL20CTHAddOneData(LogStickParameter.CorrectionValue, LogStickParameter.RealTimeData, r_data);
 
         }
@@ -693,9 +693,9 @@ namespace QuaveZa
                 if (LogStickParameter.ReadFlag == false) { return null; }
                 switch (LogStickParameter.Status_)
                 {
-                    case ENUM_Status.NORMAL_END:
-                    case ENUM_Status.REC_PAUSE:
-                    case ENUM_Status.RECORDING:
+                    case Class_ParameterStat.Finished:
+                    case Class_ParameterStat.Stop:
+                    case Class_ParameterStat.Recording_:
                         break;
                     default:
                         return null;
@@ -964,7 +964,7 @@ namespace QuaveZa
                 {
                     string title;
                     // In reserve wait, the status row is drawn without its heading.
-                    if (LogStickParameter.Status_ == ENUM_Status.RESERVE_WAIT) { title = ""; }
+                    if (LogStickParameter.Status_ == Class_ParameterStat.Reservation_) { title = ""; }
                     else { title = "動作状態"; }
 
                     Class_InfomationCell HeaderCell = new Class_InfomationCell(
@@ -1017,10 +1017,10 @@ namespace QuaveZa
                     if (LogStickParameter.ReadFlag == false) { return null; }
                     switch (LogStickParameter.Status_)
                     {
-                        case ENUM_Status.RESERVE_WAIT:
-                        case ENUM_Status.NORMAL_END:
-                        case ENUM_Status.REC_PAUSE:
-                        case ENUM_Status.RECORDING:
+                        case Class_ParameterStat.Reservation_:
+                        case Class_ParameterStat.Finished:
+                        case Class_ParameterStat.Stop:
+                        case Class_ParameterStat.Recording_:
                             break;
 
                         default:
@@ -1050,10 +1050,10 @@ namespace QuaveZa
                 if (LogStickParameter.ReadFlag == false) { return null; }
                 switch (LogStickParameter.Status_)
                 {
-                    case ENUM_Status.RESERVE_WAIT:
-                    case ENUM_Status.NORMAL_END:
-                    case ENUM_Status.REC_PAUSE:
-                    case ENUM_Status.RECORDING:
+                    case Class_ParameterStat.Reservation_:
+                    case Class_ParameterStat.Finished:
+                    case Class_ParameterStat.Stop:
+                    case Class_ParameterStat.Recording_:
                         break;
 
                     default:

@@ -148,7 +148,7 @@ namespace QuaveZa
             bool fah = value_unit_titile[1].Contains("°F");
             string t_unit = (fah ? "°F" : "℃");
 
-            d_info.FileSaveMode = (this.LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.SAVE_IN_PDF : Enum_FileSaveMode.Normal);
+            d_info.FileSaveMode = (this.LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDF : Enum_FileSaveMode.CSV);
             d_info.NumberTitle = "番号";
             d_info.DateAndTimeTitle = "日時";
             d_info.ReferenceTitle = "備考";
@@ -347,7 +347,7 @@ namespace QuaveZa
             pack += (Class_abstract_OneCommunicationUnit_ResHeaderFooter)CommandACL10CTH_33.GetCommand_(r_data);
             Class_CommunicationUnit.Start_Compulsion(pack);
 
-            r_data.DataType = (pack.CompletedNormally ? ENUM_DataListRowType.MEASURED : ENUM_DataListRowType.ERROR);
+            r_data.DataType = (pack.CompletedNormally ? ENUM_DataListRowType.Value : ENUM_DataListRowType.Invalid);
 
             ACL20CTHAddOneData(this.LogStickParameter.CorrectionValue, this.LogStickParameter.RealTimeData, r_data);
         }
@@ -569,10 +569,10 @@ namespace QuaveZa
 
                 switch ((int)this.LogStickParameter.Status_)
                 {
-                    case Parameter_LogStick.STAT_REC_START:
-                    case Parameter_LogStick.STAT_REC_ING:
-                    case Parameter_LogStick.STAT_REC_END:
-                    case Parameter_LogStick.ACL20_STAT_CLOUD_START:
+                    case Class_ParameterStat.Recording_:
+                    case Class_ParameterStat.Halt:
+                    case Class_ParameterStat.Stop:
+                    case Class_ParameterStat.Finished:
                         break;
                     default:
                         return null;
@@ -811,7 +811,7 @@ namespace QuaveZa
                     string statInfo = "";
                     switch (this.LogStickParameter.Status_)
                     {
-                        case Parameter_LogStick.STAT_RESERVE:
+                        case Class_ParameterStat.Reservation_:
                             statInfo = "";
                             break;
                         default:
@@ -867,10 +867,10 @@ namespace QuaveZa
 
                     switch ((int)this.LogStickParameter.Status_)
                     {
-                        case Parameter_LogStick.STAT_REC_START:
-                        case Parameter_LogStick.STAT_REC_ING:
-                        case Parameter_LogStick.STAT_REC_END:
-                        case Parameter_LogStick.ACL20_STAT_CLOUD_START:
+                        case Class_ParameterStat.Recording_:
+                        case Class_ParameterStat.Halt:
+                        case Class_ParameterStat.Stop:
+                        case Class_ParameterStat.Finished:
                             return null;
                     }
                     return new Class_InfomationRow(
@@ -897,10 +897,10 @@ namespace QuaveZa
 
                 switch ((int)this.LogStickParameter.Status_)
                 {
-                    case Parameter_LogStick.STAT_REC_START:
-                    case Parameter_LogStick.STAT_REC_ING:
-                    case Parameter_LogStick.STAT_REC_END:
-                    case Parameter_LogStick.ACL20_STAT_CLOUD_START:
+                    case Class_ParameterStat.Recording_:
+                    case Class_ParameterStat.Halt:
+                    case Class_ParameterStat.Stop:
+                    case Class_ParameterStat.Finished:
                         return null;
                 }
                 return new Class_InfomationRow(

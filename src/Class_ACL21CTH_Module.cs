@@ -1,4 +1,3 @@
-using  Ini;
 
 namespace QuaveZa
 {

@@ -277,8 +277,8 @@ public class Class_ACL22C_Module : Interface_ControlModule
 	if( d_info.ModelNeme != MODEL_NAME ) return null;
 	//------------------------
 	d_info.FileSaveMode = ( LogStickParameter.HardInfomation.PDF_Save )? 
-		Enum_FileSaveMode.OnOff_SaveOn : 
-		Enum_FileSaveMode.OnOff_ChangeNoPage;
+		Enum_FileSaveMode.PDF : 
+		Enum_FileSaveMode.CSV;
 	//------------------------
 	d_info.NumberTitle       = "番号";
 	// Header labels for the number and date columns of the data table and printout.
@@ -511,7 +511,7 @@ public class Class_ACL22C_Module : Interface_ControlModule
 	//--------------------------
 	Class_CommunicationUnit.Start_Compulsion( cmdparam );
 	//------------------------
-	r_data.DataType = ( cmdparam.CompletedNormally )? ENUM_DataListRowType.Normal : ENUM_DataListRowType.Err;
+	r_data.DataType = ( cmdparam.CompletedNormally )? ENUM_DataListRowType.Value : ENUM_DataListRowType.Invalid;
 	//------------------------
 	ACL20CTHAddOneData( LogStickParameter.CorrectionValue ,LogStickParameter.RealTimeData ,r_data );
 	//--------------------------------
@@ -983,7 +983,7 @@ public class Class_ACL22C_Module : Interface_ControlModule
 			    //----------------------
 			    //予約待機中は記録条件を表示しない
 			    //----------------------
-			    case Class_LogStickStatus.Const.ReserveWait:   //=4=>予約待機中
+			    case Class_ParameterStat.Reservation_:   //=4=>予約待機中
 				    //----------------------
 				    return null;
 				    //----------------------
@@ -1338,7 +1338,7 @@ public class Class_ACL22C_Module : Interface_ControlModule
 		switch( (int)LogStickParameter.Status_ )
 		{
 		    // While recording, the item label is left blank and only the status text is shown.
-		    case Class_LogStickStatus.Const.Recording :		item_infomation_status = ""; break;
+		    case Class_ParameterStat.Recording_ :		item_infomation_status = ""; break;
 		    // Every other status gets the label.
 		    default :        		item_infomation_status = "動作状態"; break;
 		}
@@ -1351,7 +1351,7 @@ public class Class_ACL22C_Module : Interface_ControlModule
                 {
                     // Both branches take the colour from Status_, so the status object alone
                     // decides the colour.
-                    case Class_LogStickStatus.Const.Recording :
+                    case Class_ParameterStat.Recording_ :
                         // Colour for the recording state.
                         recost_forecolor = LogStickParameter.Status_.StatForeColor;
                         // End of the recording case.
@@ -1424,13 +1424,13 @@ public class Class_ACL22C_Module : Interface_ControlModule
 		switch( (int)LogStickParameter.Status_ )
 		{
 		    //----------------------
-		    case Class_LogStickStatus.Const.Recording:    //＝1=>記録開始中
+		    case Class_ParameterStat.Recording_:    //＝1=>記録開始中
 		    // The reserved start time is hidden while recording, paused or force-stopped. It is
 		    // shown in every other state, including ReserveWait, where Infomation_RecCondition
 		    // hides its block instead.
-		    case Class_LogStickStatus.Const.RecPausing:   //＝2=>一時停止中
+		    case Class_ParameterStat.Stop:   //＝2=>一時停止中
 		    // Force-stopped is hidden as well.
-		    case Class_LogStickStatus.Const.ForceStoping: //＝3=>強制停止中
+		    case Class_ParameterStat.Halt: //＝3=>強制停止中
 			//----------------------
 			return null;
 			//----------------------
@@ -1465,12 +1465,12 @@ public class Class_ACL22C_Module : Interface_ControlModule
 	    switch( (int)LogStickParameter.Status_ )
 	    {
 		//----------------------
-		case Class_LogStickStatus.Const.Recording:    //＝1=>記録開始中
+		case Class_ParameterStat.Recording_:    //＝1=>記録開始中
 		// Uses the same hide rule as the reserved start time, so the two rows always appear or
 		// disappear together.
-		case Class_LogStickStatus.Const.RecPausing:   //＝2=>一時停止中
+		case Class_ParameterStat.Stop:   //＝2=>一時停止中
 		// Force-stopped hides it too.
-		case Class_LogStickStatus.Const.ForceStoping: //＝3=>強制停止中
+		case Class_ParameterStat.Halt: //＝3=>強制停止中
 		    //----------------------
 		    return null;
 		    //----------------------

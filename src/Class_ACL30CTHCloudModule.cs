@@ -324,7 +324,7 @@ namespace QuaveZa
                             // The interval byte is taken in minutes. This matches the AddMinutes
                             // call used when rebuilding record times.
                             LogStickParameter.Slave[ch].RecCondition.Interval.Value_ = Convert.ToInt32(I, 16);//取得間隔
-                            LogStickParameter.Slave[ch].RecCondition.Interval.Unit_ = Class_DateTimeUnit.Min;//取得間隔 MIN
+                            LogStickParameter.Slave[ch].RecCondition.Interval.Unit_ = Class_DateTimeUnit.Minute;//取得間隔 MIN
                             LogStickParameter.Slave[ch].RecCondition.RecStartDateTime = DateTime.ParseExact(YMDHMS, "yyyyMMddHHmmss", System.Globalization.DateTimeFormatInfo.InvariantInfo);
 
                             return true;

@@ -293,7 +293,7 @@ namespace QuaveZa
             string temp_value_unit = temp_fahrenheit_enabled ? "°F" : "℃";
             // The save mode comes from the base-station PDF flag, which ConectCheck sets. It
             // produces either PDF output only or no file.
-            d_info.FileSaveMode = LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDFyesCSVno : Enum_FileSaveMode.NoFile;
+            d_info.FileSaveMode = LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDF : Enum_FileSaveMode.CSV;
             d_info.NumberTitle = "番号";
             d_info.DateAndTimeTitle = "日時";
             d_info.ReferenceTitle = "備考";

@@ -148,7 +148,7 @@ namespace QuaveZa
             bool f_enabled = value_unit_titile[Index_Temperature].Contains("°F");
             string tempunit = f_enabled ? "°F" : "℃";
 
-            d_info.FileSaveMode = LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDF_And_CSV : Enum_FileSaveMode.CSV_Only;
+            d_info.FileSaveMode = LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDF : Enum_FileSaveMode.CSV;
             d_info.NumberTitle = "番号";
             d_info.DateAndTimeTitle = "日時";
             d_info.ReferenceTitle = "備考";
@@ -378,7 +378,7 @@ namespace QuaveZa
 
             // A failed read still adds one row, marked Error, so the real-time series keeps a row
             // for every requested time.
-            r_data.DataType = paramete.CompletedNormally ? ENUM_DataListRowType.CanJudgment : ENUM_DataListRowType.Error;
+            r_data.DataType = paramete.CompletedNormally ? ENUM_DataListRowType.Value : ENUM_DataListRowType.Invalid;
             ACL20CTHAddOneData(LogStickParameter.CorrectionValue, LogStickParameter.RealTimeData, r_data);
         }
 
@@ -617,11 +617,11 @@ namespace QuaveZa
                     return null;
                 switch (LogStickParameter.Status_)
                 {
-                    case Enum_State.RecStandby:
-                    case Enum_State.Rec:
-                    case Enum_State.RecStop:
+                    case Class_ParameterStat.StandBy:
+                    case Class_ParameterStat.Recording_:
+                    case Class_ParameterStat.Stop:
                         break;
-                    case Enum_State.RecReserve:
+                    case Class_ParameterStat.Reservation_:
                         return null;
                 }
                 var info = new Class_Infomation();
@@ -884,7 +884,7 @@ namespace QuaveZa
                     {
                         // In standby, the label cell is left blank and only the state text is
                         // shown.
-                        case Enum_State.RecStandby:
+                        case Class_ParameterStat.StandBy:
                             left = "";
                             break;
                         default:
@@ -944,9 +944,9 @@ namespace QuaveZa
                     // standby, recording and stopped.
                     switch (LogStickParameter.Status_)
                     {
-                        case Enum_State.RecStandby:
-                        case Enum_State.Rec:
-                        case Enum_State.RecStop:
+                        case Class_ParameterStat.StandBy:
+                        case Class_ParameterStat.Recording_:
+                        case Class_ParameterStat.Stop:
                             return null;
                     }
                     var columns = new Class_InfomationCell("記録開始日時", Color.Empty, Color.Black, DataGridViewContentAlignment.MiddleRight);
@@ -969,9 +969,9 @@ namespace QuaveZa
                 // This uses the same state rule as the reserved start time row.
                 switch (LogStickParameter.Status_)
                 {
-                    case Enum_State.RecStandby:
-                    case Enum_State.Rec:
-                    case Enum_State.RecStop:
+                    case Class_ParameterStat.StandBy:
+                    case Class_ParameterStat.Recording_:
+                    case Class_ParameterStat.Stop:
                         return null;
                 }
                 var columns = new Class_InfomationCell("記録間隔", Color.Empty, Color.Black, DataGridViewContentAlignment.MiddleRight);

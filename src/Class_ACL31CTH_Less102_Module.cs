@@ -198,7 +198,7 @@ namespace QuaveZa
             // the unit array must keep temperature at Index_Temperature; ValueUnit does.
             bool isFahrenheit = value_unit_titile[1].Contains("°F");
             string TemperatureUnit = isFahrenheit ? "°F" : "℃";
-            d_info.FileSaveMode = this.LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.Csv__Pdf : Enum_FileSaveMode.Csv;
+            d_info.FileSaveMode = this.LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDF : Enum_FileSaveMode.CSV;
             d_info.NumberTitle = "番号"; d_info.DateAndTimeTitle = "日時"; d_info.ReferenceTitle = "備考";
 
 
@@ -371,7 +371,7 @@ namespace QuaveZa
 
             // A failed exchange still adds a row marked ErrorData, so every measurement time gets
             // a row in the realtime series.
-            Class_CommunicationUnit.Start_Compulsion(pack); r_data.DataType = pack.CompletedNormally ? ENUM_DataListRowType.NumericalData : ENUM_DataListRowType.ErrorData;
+            Class_CommunicationUnit.Start_Compulsion(pack); r_data.DataType = pack.CompletedNormally ? ENUM_DataListRowType.Value : ENUM_DataListRowType.Invalid;
             ACL20CTHAddOneData(LogStickParameter.CorrectionValue, LogStickParameter.RealTimeData, r_data);
         }
 
@@ -626,13 +626,13 @@ namespace QuaveZa
 
                 switch (LogStickParameter.Status_)
                 {
-                    case Enum_Status.Recording: //記録中
-                    case Enum_Status.StopRecording:    //中断
-                    case Enum_Status.RecordingFinished: //記録終了
+                    case Class_ParameterStat.Recording_: //記録中
+                    case Class_ParameterStat.Stop:    //中断
+                    case Class_ParameterStat.Finished: //記録終了
                         break;
                     // While a reservation is pending, this block is hidden and the reserved
                     // interval and start rows are shown instead.
-                    case Enum_Status.RecordingReservation: //記録予約中
+                    case Class_ParameterStat.Reservation_: //記録予約中
                         return null;
                 }
 
@@ -872,7 +872,7 @@ namespace QuaveZa
                 {
                     string s = "";
                     // The label is left blank while recording.
-                    if (LogStickParameter.Status_ == Enum_Status.Recording) s = "";
+                    if (LogStickParameter.Status_ == Class_ParameterStat.Recording_) s = "";
                     else s = "動作状態";
                     Class_InfomationCell Cell11 = new Class_InfomationCell(s, Color.Empty, Color.Black, DataGridViewContentAlignment.MiddleRight);
                     Color c = Color.Black;
@@ -919,9 +919,9 @@ namespace QuaveZa
                     // states, the opposite of Infomation_RecCondition.
                     switch (LogStickParameter.Status_)
                     {
-                        case Enum_Status.Recording:
-                        case Enum_Status.StopRecording:
-                        case Enum_Status.RecordingFinished:
+                        case Class_ParameterStat.Recording_:
+                        case Class_ParameterStat.Stop:
+                        case Class_ParameterStat.Finished:
                             return null;
                     }
 
@@ -945,9 +945,9 @@ namespace QuaveZa
 
                 switch (LogStickParameter.Status_)
                 {
-                    case Enum_Status.Recording:
-                    case Enum_Status.StopRecording:
-                    case Enum_Status.RecordingFinished:
+                    case Class_ParameterStat.Recording_:
+                    case Class_ParameterStat.Stop:
+                    case Class_ParameterStat.Finished:
                         return null;
                 }
 

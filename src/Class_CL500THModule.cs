@@ -2,8 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Windows.Forms;
-using ThermoLib.Util;
-using TT8.LIB;
 
 namespace QuaveZa
 {
@@ -330,7 +328,7 @@ namespace QuaveZa
             String TempUnit = fahrenheitEnabled ? "°F" : "℃";
             d_info.FileSaveMode =
                 LogStickParameter.HardInfomation.PDF_Save ?
-                    Enum_FileSaveMode.PDFandCSV : Enum_FileSaveMode.CSV;
+                    Enum_FileSaveMode.PDF : Enum_FileSaveMode.CSV;
             d_info.NumberTitle = "番号";
             d_info.DateAndTimeTitle = "日時";
             d_info.ReferenceTitle = "備考";
@@ -479,7 +477,7 @@ namespace QuaveZa
             //華氏設定の場合は、単位を切り替え
             if (Class_LogStickSetting.FahrenheitEnabled)
             {
-                temp = temp.ToFahrenheit();
+                temp = Tools.ToFahrenheit(temp);
             }
 
 
@@ -635,7 +633,7 @@ namespace QuaveZa
             // When any of the three read commands fails, the row is still added, but it is marked
             // Lost. It keeps whatever sensor values recdata holds.
             recdata.DataType = all_parameter.CompletedNormally ?
-                ENUM_DataListRowType.ActualMeasurement : ENUM_DataListRowType.Lost;
+                ENUM_DataListRowType.Value : ENUM_DataListRowType.Invalid;
 
             //データ追加
             ACL20CTHAddOneData(LogStickParameter.CorrectionValue, LogStickParameter.RealTimeData, recdata);
@@ -1150,7 +1148,7 @@ namespace QuaveZa
                     return null;
                 }
                 //予約中なら表示なし
-                if (LogStickParameter.Status_ == Enum_LogStickStatus.Reserved)
+                if (LogStickParameter.Status_ == Class_ParameterStat.Reservation_)
                 {
                     return null;
                 }
@@ -1487,7 +1485,7 @@ namespace QuaveZa
                     {
                         // When the logger is empty and stopped, the header is blank, but the
                         // status text is still shown.
-                        case Enum_LogStickStatus.EmptyStop:
+                        case Class_ParameterStat.Finished:
                             headerstr = "";
                             break;
                         default:
@@ -1573,9 +1571,9 @@ namespace QuaveZa
 
                     //待機中及び停止中なら表示なし
                     if (
-                        LogStickParameter.Status_ == Enum_LogStickStatus.Sleep ||
-                        LogStickParameter.Status_ == Enum_LogStickStatus.Stop ||
-                        LogStickParameter.Status_ == Enum_LogStickStatus.EmptyStop
+                        LogStickParameter.Status_ == Class_ParameterStat.StandBy ||
+                        LogStickParameter.Status_ == Class_ParameterStat.Stop ||
+                        LogStickParameter.Status_ == Class_ParameterStat.Finished
                         )
                     {
                         return null;
@@ -1619,9 +1617,9 @@ namespace QuaveZa
                 }
                 //待機中及び停止中なら表示なし
                 if (
-                    LogStickParameter.Status_ == Enum_LogStickStatus.Sleep ||
-                    LogStickParameter.Status_ == Enum_LogStickStatus.Stop ||
-                    LogStickParameter.Status_ == Enum_LogStickStatus.EmptyStop
+                    LogStickParameter.Status_ == Class_ParameterStat.StandBy ||
+                    LogStickParameter.Status_ == Class_ParameterStat.Stop ||
+                    LogStickParameter.Status_ == Class_ParameterStat.Finished
                     )
                 {
                     return null;

@@ -20,6 +20,7 @@ namespace QuaveZa
         public const int Day = 4;
         public const int Month = 5;
         public const int Year = 6;
+        public const int Millisecond = 7;
 
         /// <summary>インスタンス</summary>
         /// <param name="unit_"></param>
@@ -143,7 +144,7 @@ namespace QuaveZa
         {
             get
             {
-                return Sec * 1000;
+                return value_ == Millisecond ? 1 : Sec * 1000;
             }
         }
 
@@ -152,7 +153,7 @@ namespace QuaveZa
         {
             get
             {
-                return Sec * 10000000;
+                return value_ == Millisecond ? 10000 : Sec * 10000000;
             }
         }
     }

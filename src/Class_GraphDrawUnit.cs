@@ -229,7 +229,7 @@ namespace QuaveZa
 
                 Class_Parameter_Alarm Alarm = AlarmData.DataInfomation.Alarm;
 
-                if (Alarm.Upper.OnOff == ENUM_JUDGE_UPDOWN.Off) return;
+                if (Alarm.Upper.OnOff == Enum_OnOff.OFF) return;
 
                 System.Drawing.Size GraphSize = GraphBitMap.Size;
 
@@ -279,7 +279,7 @@ namespace QuaveZa
 
                 Class_Parameter_Alarm Alarm = AlarmData.DataInfomation.Alarm;
 
-                if (Alarm.Lower.OnOff == ENUM_JUDGE_UPDOWN.Off) return;
+                if (Alarm.Lower.OnOff == Enum_OnOff.OFF) return;
 
                 System.Drawing.Size GraphSize = GraphBitMap.Size;
 
@@ -329,7 +329,7 @@ namespace QuaveZa
 
                 Class_Parameter_Alarm Alarm = AlarmData.DataInfomation.Alarm;
 
-                if (Alarm.Upper.OnOff == ENUM_JUDGE_UPDOWN.Off) return;
+                if (Alarm.Upper.OnOff == Enum_OnOff.OFF) return;
 
                 System.Drawing.Size GraphSize = GraphBitMap.Size;
 
@@ -381,7 +381,7 @@ namespace QuaveZa
 
                 Class_Parameter_Alarm Alarm = AlarmData.DataInfomation.Alarm;
 
-                if (Alarm.Lower.OnOff == ENUM_JUDGE_UPDOWN.Off) return;
+                if (Alarm.Lower.OnOff == Enum_OnOff.OFF) return;
 
                 System.Drawing.Size GraphSize = GraphBitMap.Size;
 
@@ -1765,7 +1765,7 @@ namespace QuaveZa
                     {
                         /* 次のデータ が 1pix 先だったら、リストに格納 */
                         if (next_value_.DateTime_.Ticks >= StartTicks_ ||
-                            next_value_.DataType != Enum_DataType.ProgResult ||
+                            next_value_.DataType != ENUM_DataListRowType.Value ||
                             i >= EndNo)
                         {
                             System.Collections.Generic.List<Class_DataDispRangePoint> add_data_dispRangePoint_ = OnePixelData.GetDataDispRangePoints();
@@ -1781,7 +1781,7 @@ namespace QuaveZa
                         }
 
                         /* 次のデータ が測定中データでなければ、それまでの線をリストに格納 */
-                        if (i >= EndNo || next_value_.DataType != Enum_DataType.ProgResult)
+                        if (i >= EndNo || next_value_.DataType != ENUM_DataListRowType.Value)
                         {
                             if (OneLinePoints_.Count > 0)
                             {
@@ -2190,7 +2190,7 @@ namespace QuaveZa
                 Class_DataRow DataRow_ = this.AllGraphData.Currently.Data[data_index];
 
                 // Non-result rows and out-of-range indexes give Point(0, 0).
-                if (DataRow_.DataType == Enum_DataType.ProgResult)
+                if (DataRow_.DataType == ENUM_DataListRowType.Value)
                 {
                     return new System.Drawing.Point(this.Conv_X(GraphSize, DataRow_.DateTime_), this.Conv_Y(GraphSize, DataRow_.DataValue));
                 }

@@ -298,7 +298,7 @@ namespace QuaveZa
             Size size = GraphPicture.ClientSize;
 
             long time_s = GraphDrawUnit.Re_Conv_Size_X(size, RangeSize.Width);
-            double value_s = GraphDrawUnit.Re_Conv_Size_Y(size, RangeSize.Height);
+            decimal value_s = GraphDrawUnit.Re_Conv_Size_Y(size, RangeSize.Height);
 
             if (value_s < GraphDrawUnit.BaseGraphRange.RangeSize.Value_Min)
             {
@@ -1033,7 +1033,7 @@ namespace QuaveZa
             {
                 // The value axis is centred only for TH data; other types keep the current value
                 // centre. An exception here is swallowed, so the time centring still applies.
-                if (GraphDrawUnit.AllGraphData.Currently.Get_Data(index_).DataType == ENUM_DataType.TH) //温度データのとき
+                if (GraphDrawUnit.AllGraphData.Currently.Get_Data(index_).DataType == ENUM_DataListRowType.Value) //温度データのとき
                 {
                     GraphDrawUnit.BaseGraphRange.CenterPoint.Value_ = GraphDrawUnit.AllGraphData.Currently.GetCorrection_Data(index_).Value_;
                 }

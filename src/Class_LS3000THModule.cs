@@ -108,7 +108,7 @@ namespace QuaveZa
             // entries, because columns 0 and 1 are always filled.
             bool fahrenheit_ec = value_unit_titile[0].Contains("°F");
             string tempratu_unit_name      = (fahrenheit_ec) ? "°F" : "℃";
-            d_info.FileSaveMode = LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDF : Enum_FileSaveMode.CSVWithAlarm;
+            d_info.FileSaveMode = LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDF : Enum_FileSaveMode.CSV;
             d_info.NumberTitle = "番号";
             d_info.DateAndTimeTitle = "日時";
             d_info.ReferenceTitle = "備考";
@@ -229,7 +229,7 @@ namespace QuaveZa
             Class_CommunicationUnit.Start_Compulsion(acp);
             // A failed read still adds a row, marked as an error, so the live timeline keeps one
             // row per measurement time.
-            r_data.DataType = (acp.CompletedNormally) ? ENUM_DataListRowType.Value : ENUM_DataListRowType.Err;
+            r_data.DataType = (acp.CompletedNormally) ? ENUM_DataListRowType.Value : ENUM_DataListRowType.Invalid;
             LS3000THAddOneData(LogStickParameter.CorrectionValue, LogStickParameter.RealTimeData, r_data);
         }
         #endregion
@@ -424,13 +424,13 @@ namespace QuaveZa
             if (!LogStickParameter.ReadFlag) { return null; }
             switch (LogStickParameter.Status_)
             {
-                case TimeLogger_Status.Enm_TimeLogger_Status.Stop_BeforeLog:
-                case TimeLogger_Status.Enm_TimeLogger_Status.Stop_AfteLog:
-                case TimeLogger_Status.Enm_TimeLogger_Status.ErrorOrWaiting:
+                case Class_ParameterStat.StandBy:
+                case Class_ParameterStat.Stop:
+                case Class_ParameterStat.Halt:
                     break;
-                case TimeLogger_Status.Enm_TimeLogger_Status.Rec:
+                case Class_ParameterStat.Recording_:
                     return null;
-                case TimeLogger_Status.Enm_TimeLogger_Status.Count:
+                case Class_ParameterStat.Reservation_:
                 default:
                     break;
             }
@@ -481,7 +481,7 @@ namespace QuaveZa
                 {
                     // In the error/waiting state the label is left blank, and the status text from
                     // Status_ stands alone.
-                    case TimeLogger_Status.Enm_TimeLogger_Status.ErrorOrWaiting: cellname = ""; break;
+                    case Class_ParameterStat.Halt: cellname = ""; break;
                     default: cellname = "動作状態"; break;
                 }
                 Class_InfomationCell cell_name = new Class_InfomationCell(cellname , System.Drawing.Color.Empty, System.Drawing.Color.Black, System.Windows.Forms.DataGridViewContentAlignment.MiddleRight);
@@ -600,13 +600,13 @@ namespace QuaveZa
                     // states not listed here. All stopped and error/waiting states hide them.
                     switch (LogStickParameter.Status_)
                     {
-                        case TimeLogger_Status.Enm_TimeLogger_Status.Stop_BeforeLog:
-                        case TimeLogger_Status.Enm_TimeLogger_Status.Stop_AfteLog:
-                        case TimeLogger_Status.Enm_TimeLogger_Status.ErrorOrWaiting:
+                        case Class_ParameterStat.StandBy:
+                        case Class_ParameterStat.Stop:
+                        case Class_ParameterStat.Halt:
                             return null;
-                        case TimeLogger_Status.Enm_TimeLogger_Status.Rec:
+                        case Class_ParameterStat.Recording_:
                             break;
-                        case TimeLogger_Status.Enm_TimeLogger_Status.Count:
+                        case Class_ParameterStat.Reservation_:
                         default:
                             break;
                     }
@@ -627,13 +627,13 @@ namespace QuaveZa
                 if (!LogStickParameter.ReadFlag) { return null; }
                 switch (LogStickParameter.Status_)
                 {
-                    case TimeLogger_Status.Enm_TimeLogger_Status.Stop_BeforeLog:
-                    case TimeLogger_Status.Enm_TimeLogger_Status.Stop_AfteLog:
-                    case TimeLogger_Status.Enm_TimeLogger_Status.ErrorOrWaiting:
+                    case Class_ParameterStat.StandBy:
+                    case Class_ParameterStat.Stop:
+                    case Class_ParameterStat.Halt:
                         return null;
-                    case TimeLogger_Status.Enm_TimeLogger_Status.Rec:
+                    case Class_ParameterStat.Recording_:
                         break;
-                    case TimeLogger_Status.Enm_TimeLogger_Status.Count:
+                    case Class_ParameterStat.Reservation_:
                     default:
                         break;
                 }

@@ -258,7 +258,7 @@ namespace QuaveZa
                 {
                     continue;
                 }
-                if (OneData.DataType != Enum_DataType.DATA)
+                if (OneData.DataType != ENUM_DataListRowType.Value)
                 {
                     continue;
                 }
@@ -310,7 +310,7 @@ namespace QuaveZa
                 {
                     continue;
                 }
-                if (OneData.DataType != Enum_DataType.DATA)
+                if (OneData.DataType != ENUM_DataListRowType.Value)
                 {
                     continue;
                 }
@@ -407,7 +407,7 @@ namespace QuaveZa
                 {
                     continue;
                 }
-                if (OneData.DataType != Enum_DataType.DATA)
+                if (OneData.DataType != ENUM_DataListRowType.Value)
                 {
                     continue;
                 }

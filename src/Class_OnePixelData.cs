@@ -24,7 +24,7 @@ namespace QuaveZa
         /// </summary>
         public void CheckMaxMin(Class_DataRow data_)
         {
-            if (data_.DataType != Enum_DataType.DATA)
+            if (data_.DataType != ENUM_DataListRowType.Value)
             {
                 return;
             }

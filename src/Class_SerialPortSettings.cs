@@ -3,7 +3,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using MonitoringSystemTools;
 
 namespace QuaveZa
 {
@@ -11,19 +10,25 @@ namespace QuaveZa
     {
         protected int num_;
 
+        // ポート名の接頭辞: Windows は COM、Unix は /dev/ttyUSB
+        private static string PortPrefix
+        {
+            get { return Environment.OSVersion.Platform == PlatformID.Unix ? "/dev/ttyUSB" : "COM"; }
+        }
+
         // 便宜的に自動でCOM文字列に展開する
         public static implicit operator string(Class_SerialPortSettings name_)
         {
-            return "COM" + name_.num_.ToString();
+            return PortPrefix + name_.num_.ToString();
         }
         /// <summary>
-        /// "COM5" and "5" both give port 5. Text that is not numeric after removing "COM" leaves
-        /// num_ at 0, which converts back to "COM0".
+        /// "COM5" (under Unix "/dev/ttyUSB5") and "5" both give port 5. Text that is not numeric
+        /// after removing the prefix leaves num_ at 0, which converts back to port 0.
         /// </summary>
         public static implicit operator Class_SerialPortSettings(string name_)
         {
             Class_SerialPortSettings ret_ = new Class_SerialPortSettings();
-            string strNum = name_.Replace("COM", "");
+            string strNum = name_.Replace(PortPrefix, "");
             if (Tools.IsNumeric(strNum))
                 ret_.num_ = Convert.ToInt32(strNum);
             return ret_;

@@ -15,6 +15,9 @@ namespace QuaveZa
 
         public ENUM_ReceivedDataType ReceivedDataType;
 
+        /// <summary>コマンドの終端文字</summary>
+        protected const string CR = "\r";
+
         #region コマンドの取得
         protected abstract Class_MyByteArray OutCommand{get;}
         protected abstract Class_ListMyByteArray Res_Header { get; }

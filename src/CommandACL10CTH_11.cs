@@ -27,8 +27,8 @@ namespace QuaveZa
 		{
 			get
 			{
-				// Any unit other than Minute is sent as "01".
-				var unitStr = SetParameter.RecCondition.Interval.Unit_ == Enum_TimeUnit.Minute ? "00" : "01";
+				// Any unit other than Second is sent as "01".
+				var unitStr = SetParameter.RecCondition.Interval.Unit_ == Class_DateTimeUnit.Second ? "00" : "01";
 				var valueStr = Tools.GetTwoByteHexString(SetParameter.RecCondition.Interval.Value_);
 				var outStr = "11 " + unitStr + valueStr + CR;
 

@@ -28,9 +28,9 @@ namespace QuaveZa
 		{
 			get
 			{
-				// Any unit other than Minute is sent as "01", the same coding as the recording
+				// Any unit other than Second is sent as "01", the same coding as the recording
 				// interval command "11".
-				var unitStr = SetParameter.ReservedInterval.Unit_ == Enum_TimeUnit.Minute ? "00" : "01";
+				var unitStr = SetParameter.ReservedInterval.Unit_ == Class_DateTimeUnit.Second ? "00" : "01";
 				var valueStr = Tools.GetTwoByteHexString(SetParameter.ReservedInterval.Value_);
 				var outStr = "16 " + unitStr + valueStr + CR;
 

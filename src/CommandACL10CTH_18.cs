@@ -29,7 +29,7 @@ namespace QuaveZa
 			{
 				// Converted to Celsius when Fahrenheit is enabled, so the encoder always receives
 				// Celsius.
-				double temp = SetParameter.Alarm.Upper.Value;
+				double temp = (double)SetParameter.Alarm.Upper.Value;
 				if (Class_LogStickSetting.FahrenheitEnabled)
 					temp = Tools.ToCentigrade(temp);
 				//LS500データ変換処理

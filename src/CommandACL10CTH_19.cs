@@ -29,7 +29,7 @@ namespace QuaveZa
 			{
 				// Same encoding as the upper alarm command "18": the encoder gets Celsius input,
 				// and bit 15 is the on/off flag.
-				double temp = SetParameter.Alarm.Lower.Value;
+				double temp = (double)SetParameter.Alarm.Lower.Value;
 				if (Class_LogStickSetting.FahrenheitEnabled)
 					temp = Tools.ToCentigrade(temp);
 				var valueToData = Class_SHT1x.SHT1x_GetDataSenT(temp);

@@ -24,7 +24,7 @@ namespace QuaveZa
             // When there are no recorded points, no command list is built and the method returns
             // null.
             if (baseParameter.RecCondition.RecPoint <= 0) return null;
-            if (baseParameter.MeasureMode == Enum_MeasureMode.emmTypeC)
+            if (baseParameter.MeasureMode == Enum_MeasureMode.emmAUTO)
             {
                 // The minimum digit depends on the measure mode; other modes keep their previous
                 // value.

@@ -75,18 +75,18 @@ namespace QuaveZa
                 // STOP.
                 if ((resData_U8 & 0x01) != 0)
                 { // RECビットが１の場合
-                    BaseParameter.Status_ = Enum_ParameterStat.REC;
+                    BaseParameter.Status_ = Class_ParameterStat.Recording_;
                 }
                 else
                 {  //RECビットが0の場合
-                    BaseParameter.Status_ = Enum_ParameterStat.STOP;
+                    BaseParameter.Status_ = Class_ParameterStat.Stop;
                 }
 
                 // HALTビットが１のときにここを避けていない
                 if ((resData_U8 & 0x04) != 0)
                 {
                     // RECビットが１なら、Halt時に上書きが実行された可能性がある
-                    BaseParameter.Status_= Enum_ParameterStat.HALT;
+                    BaseParameter.Status_= Class_ParameterStat.Halt;
                 }
 
                 // Bit 3 sets the low-voltage flag and bit 4 sets the battery-error stop flag. Both

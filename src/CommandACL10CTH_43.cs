@@ -55,7 +55,7 @@ namespace QuaveZa
             get
             {
                 // Only CyclicRecord maps to "00". Every other RecMode value sends "01".
-                string mode = ( SetParameter.RecMode == Class_LogStickParameter.ENUM_RegChars.RecMode_CyclicRecord ) ? "00" : "01";
+                string mode = ( SetParameter.RecMode == Enum_RecMode.Loop ) ? "00" : "01";
                 // Example: cyclic recording gives "43 00\r".
                 return("43 " + mode + "\r") ;
             }

@@ -84,7 +84,7 @@ namespace QuaveZa
                 // 記録モード
                 UInt32 mode = (UInt32)(resData_U32 >> 8 & 0xFF);
                 // Zero means continuous mode; any other value means flip.
-                BaseParameter.RecCondition.RecMode = mode == 0 ? Enum_RecMode.MODE_CONTINUING : Enum_RecMode.MODE_FLIP;
+                BaseParameter.RecCondition.RecMode = mode == 0 ? Enum_RecMode.Loop : Enum_RecMode.OneTime;
             }
             catch (Exception ex)
             {

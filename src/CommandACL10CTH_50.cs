@@ -69,7 +69,7 @@ namespace QuaveZa
                 // Non-hex text throws and leaves RecMode unchanged.
                 Int32 resData_U32 = Convert.ToInt32(Interpret_str, 16);
                 // val == 0で連続モード 1でフリップモード
-                BaseParameter.RecMode = (resData_U32 == 0 ? Enum_RecMode.MODE_CONTINUING : Enum_RecMode.MODE_FLIP);
+                BaseParameter.RecMode = (resData_U32 == 0 ? Enum_RecMode.Loop : Enum_RecMode.OneTime);
             }
             catch (Exception ex)
             {

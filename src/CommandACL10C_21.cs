@@ -36,7 +36,7 @@ namespace QuaveZa
             }
 
             // 小数点以下桁数
-            if (Enum_MeasureMode.emmTypeAB == baseParameter.MeasureMode)
+            if (Enum_MeasureMode.emmAUTO == baseParameter.MeasureMode)
             {
                 baseParameter.DownLoadData[data_index_current].DataInfomation.MinimumDigit = -5;
             }

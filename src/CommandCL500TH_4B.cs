@@ -76,7 +76,7 @@ namespace QuaveZa
             try
                 {
                 //コマンド発行、応答がないとき
-                if(ReceivedDataType != Class_OneCommunicationParameter.ENUM_ReceivedDataType.Normal )
+                if(ReceivedDataType != ENUM_ReceivedDataType.Normal )
                     {
                     // With no reply or an abnormal one, BaseParameter keeps its previous upload
                     // mode.

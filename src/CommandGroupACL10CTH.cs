@@ -1,4 +1,3 @@
-using MonitoringSystemTools;
 using System;
 using System.Windows.Forms;
 

@@ -320,7 +320,7 @@ namespace QuaveZa
                     {
                         // Non-numerical readings leave the cell null, which GetDataValueExist
                         // reports as missing.
-                        if ( AllData[i][list_num].DataType == Enum_DataType.Numerical )
+                        if ( AllData[i][list_num].DataType == ENUM_DataListRowType.Value )
                         {
                             this[Column_Data[i], this.WriteIndex].Value = AllData[i][list_num].DataValue;
                         }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CommunicationModuleCom;
 namespace QuaveZa {
     /// <summary>
     /// Each handler follows the (sender, e) event pattern and pairs with its own EventArgs class.

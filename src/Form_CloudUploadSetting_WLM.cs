@@ -1,4 +1,3 @@
-using log_controller;
 using System;
 using System.ComponentModel;
 using System.Drawing;

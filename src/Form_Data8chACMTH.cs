@@ -665,7 +665,7 @@ namespace QuaveZa
 		{
 			switch (this.AllData.DataInfomation.FileSaveMode)
 			{
-				case Enum_FileSaveMode.None:
+				case Enum_FileSaveMode.Invalid:
 					// Nothing to save counts as success, so a close goes ahead.
 					return true;
 

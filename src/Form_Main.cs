@@ -11,10 +11,10 @@ namespace QuaveZa
     public partial class Form_Main : Form
     {
         /// <summary>
-        /// State is static and shared by every instance; it starts in WAIT_, so the first timer
+        /// State is static and shared by every instance; it starts in Standby_, so the first timer
         /// ticks look for a connected device.
         /// </summary>
-        private static EnumStateActive state_active_ = EnumStateActive.WAIT_;
+        private static EnumStateActive state_active_ = EnumStateActive.Standby_;
 
         public static event System.EventHandler StateActiveChange = null;
 
@@ -353,7 +353,7 @@ namespace QuaveZa
             CheckTimer.Enabled = false;
             try
             {
-                if (StateActive == EnumStateActive.WAIT_)//接続待ち
+                if (StateActive == EnumStateActive.Standby_)//接続待ち
                 {
                     // In one tick, a later panel that also reports a connection replaces an
                     // earlier match.
@@ -372,7 +372,7 @@ namespace QuaveZa
                 }
                 else//接続待ち以外は切断チェック
                 {
-                    // Outside WAIT_, only the current panel is checked, for disconnection.
+                    // Outside Standby_, only the current panel is checked, for disconnection.
                     __ControlPanel.DetachCheck();
                 }
                 return;

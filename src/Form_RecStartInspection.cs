@@ -33,7 +33,7 @@ namespace QuaveZa
 			this.LogStickParameter = new Class_LogStickParameter();
 			
 			//記録間隔初期値
-            this.LogStickParameter.RecCondition.Interval.Unit_ = Class_DateTimeUnit.Minute_;
+            this.LogStickParameter.RecCondition.Interval.Unit_ = Class_DateTimeUnit.Minute;
 			this.LogStickParameter.RecCondition.Interval.Value_ = 1;
 		}
 
@@ -91,10 +91,10 @@ namespace QuaveZa
 			// When not in inspection mode the unit radios are hidden, so seconds cannot be chosen
 			// and the unit is forced to minutes.
 			if (!Class_AppStatus.InspectionMode)
-                this.LogStickParameter.RecCondition.Interval.Unit_ = Class_DateTimeUnit.Minute_;
+                this.LogStickParameter.RecCondition.Interval.Unit_ = Class_DateTimeUnit.Minute;
 
-            this.radioButton_IntervalUnitSec.Checked = (this.LogStickParameter.RecCondition.Interval.Unit_ == Class_DateTimeUnit.Second_);
-            this.radioButton_IntervalUnitMin.Checked = (this.LogStickParameter.RecCondition.Interval.Unit_ == Class_DateTimeUnit.Minute_);
+            this.radioButton_IntervalUnitSec.Checked = (this.LogStickParameter.RecCondition.Interval.Unit_ == Class_DateTimeUnit.Second);
+            this.radioButton_IntervalUnitMin.Checked = (this.LogStickParameter.RecCondition.Interval.Unit_ == Class_DateTimeUnit.Minute);
 			this.comboBox_Interval.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			// The interval list is filled before the unit handlers are attached, so the initial
 			// checks do not rebuild it.
@@ -277,7 +277,7 @@ namespace QuaveZa
 		private Class_DateTimeUnit GetDispIntervalUnit()
 		{
 			// The unit is taken from the text suffix, not from the radio buttons.
-			return this.comboBox_Interval.Text.Contains("秒") ? Class_DateTimeUnit.Second_ : Class_DateTimeUnit.Minute_;
+			return this.comboBox_Interval.Text.Contains("秒") ? Class_DateTimeUnit.Second : Class_DateTimeUnit.Minute;
 		}
 
 		private int GetDispIntervalValue()
@@ -295,7 +295,7 @@ namespace QuaveZa
 			int maxPoint = this.LogStickParameter.RecCondition.RecMaxPoint;
 			int i = reserveChecked ? (maxPoint - 1) : maxPoint;
 			int interval = this.GetDispIntervalValue();
-            if (this.GetDispIntervalUnit() == Class_DateTimeUnit.Minute_) interval *= 60;
+            if (this.GetDispIntervalUnit() == Class_DateTimeUnit.Minute) interval *= 60;
 
 			return reservedDateTime.AddSeconds(i * interval);
 		}
@@ -333,7 +333,7 @@ namespace QuaveZa
 
             // The reservation interval and the recording interval always get the same unit and
             // value.
-            logStickParameter.ReservedInterval.Unit_ = logStickParameter.RecCondition.Interval.Unit_ = this.radioButton_IntervalUnitSec.Checked ? Class_DateTimeUnit.Second_ : Class_DateTimeUnit.Minute_;
+            logStickParameter.ReservedInterval.Unit_ = logStickParameter.RecCondition.Interval.Unit_ = this.radioButton_IntervalUnitSec.Checked ? Class_DateTimeUnit.Second : Class_DateTimeUnit.Minute;
             logStickParameter.ReservedInterval.Value_ = logStickParameter.RecCondition.Interval.Value_ = this.GetDispIntervalValue();
 
 			// The picker value is copied even for an immediate start. Status_ tells the two cases

@@ -1,4 +1,3 @@
-using log_controller;
 using System.Windows.Forms;
 
 namespace QuaveZa

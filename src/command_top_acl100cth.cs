@@ -67,7 +67,7 @@ namespace QuaveZa {
             get {
                 // Only Seconds maps to "00". Every other unit is sent as "01".
                 string comm =
-                    (SetParameter.ReservedInterval.Unit_ == ENUM_BaseTime.Seconds)
+                    (SetParameter.ReservedInterval.Unit_ == Class_DateTimeUnit.Second)
                     ? "00" : "01";
                 comm += Tools.GetTwoByteHexString(SetParameter.ReservedInterval.Value_);
                 comm += Tools.GetTwoByteHexString(CH + 1);

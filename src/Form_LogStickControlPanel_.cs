@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace QuaveZa
+{
+    /// <summary>
+    /// ロガー操作パネル: finds a USB logger on a serial port, holds its module and shows its
+    /// information.
+    /// </summary>
+    public partial class Form_LogStickControlPanel_ : Form_ControlPanelBase
+    {
+        /// <summary>接続中のロガーのモジュール (null while waiting)</summary>
+        public static Interface_ControlModule LogStickModule { get; private set; }
+
+        /// <summary>アプリケーションが作ったパネル</summary>
+        public static Form_LogStickControlPanel_ LoadedPanel { get; private set; }
+
+        public static event EventHandler OperationEnabledChanged;
+
+        private static bool operation_enabled_ = true;
+        /// <summary>操作許可: dialogs and downloads turn it off while they run.</summary>
+        public static bool OperationEnabled
+        {
+            get { return operation_enabled_; }
+            set
+            {
+                if (operation_enabled_ == value) return;
+                operation_enabled_ = value;
+                OperationEnabledChanged?.Invoke(null, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// The candidate modules, in the order a device and a file's model are tried.
+        /// </summary>
+        private static Interface_ControlModule[] NewModules()
+        {
+            return new Interface_ControlModule[]
+            {
+                new Class_ACL10CTHModule(), new Class_ACL10CModule(), new Class_ACL20CTHModule(),
+                new Class_ACL20CTH_Less200_Module(), new Class_ACL21CTH_Module(), new Class_ACL22C_Module(),
+                new Class_ACL31CTHModule(), new Class_ACL31CTH_Less102_Module(), new Class_ACL100CTHModule(),
+                new Class_ACL100CTH_Slow_Module(), new Class_CL500THModule(), new Class_LS3000THModule(),
+            };
+        }
+
+        private static readonly Interface_ControlModule[] FileModules = NewModules();
+
+        /// <summary>The serial ports seen at the last search; null searches again.</summary>
+        private string PortNames = null;
+
+        public Form_LogStickControlPanel_()
+        {
+            InitializeComponent();
+            LoadedPanel = this;
+            Disp();
+        }
+
+        private void Form_LogStickControlPanel__Load(object sender, EventArgs e)
+        {
+            Icon = Class_AppStatus.AppIcon;
+        }
+
+        /// <summary>接続中の機器の情報を表示</summary>
+        public void Disp()
+        {
+            Class_Infomation info = LogStickModule?.Infomation;
+            label_State.Text = LogStickModule == null ? "接続待ち" : LogStickModule.LogStickParameter.HardInfomation.ModelName;
+            if (info == null) controls_Infomation.Init();
+            else controls_Infomation.InfomationSet(info, 70);
+        }
+
+        private void Infomation_Completed(object sender, ComminicationCompletedEventArgs e)
+        {
+            Disp();
+        }
+
+        /// <summary>
+        /// Searches the serial ports for a logger while nothing is connected, once each time the
+        /// list of ports changes.
+        /// </summary>
+        public override bool ConectCheck()
+        {
+            if (Form_Main.StateActive != EnumStateActive.Standby_ || Class_CommunicationUnit.PortIsOpen) return false;
+            List<Class_FT232R_Status> ports = Class_FT232R_Status.GetPortList();
+            string names = string.Join(",", ports.Select(p => (string)p.PortNumber));
+            if (names == PortNames) return false;
+            PortNames = names;
+            foreach (Class_FT232R_Status fs in ports)
+            {
+                foreach (Interface_ControlModule module in NewModules())
+                {
+                    if (!module.ConectCheck(fs, false)) continue;
+                    LogStickModule = module;
+                    Form_Main.SetStateActive(EnumStateActive.Active_);
+                    module.AddQueue_GetInfomation(Infomation_Completed, Enum_Priority.High);
+                    Disp();
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public override void DetachCheck()
+        {
+            if (LogStickModule == null) return;
+            if (!LogStickModule.DetachCheck() && Class_CommunicationUnit.PortIsOpen) return;
+            Class_CommunicationUnit.PortClose();
+            LogStickModule = null;
+            PortNames = null;
+            Form_Main.SetStateActive(EnumStateActive.Standby_);
+            Disp();
+        }
+
+        public override void BeforeClose()
+        {
+            CommunicationQueue.Reset();
+        }
+
+        public override void MoveToForeground()
+        {
+            Disp();
+            base.MoveToForeground();
+        }
+
+        public override bool FileOpen(string file_path, List<string> open_data)
+        {
+            Class_AllData all_data = Class_FileCSV.CsvFileOpen(open_data, Form_Main.PathToFileName(file_path));
+            if (all_data == null) return false;
+            foreach (Interface_ControlModule module in FileModules)
+            {
+                From_Data form = module.GetDataForm(all_data);
+                if (form == null) continue;
+                form.Show();
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>ファイルの機種のデータ入れ物</summary>
+        public static Class_AllData GetNewAllData(Class_DataInfomation d_info, string[] value_unit_titile)
+        {
+            foreach (Interface_ControlModule module in FileModules)
+            {
+                Class_AllData all_data = module.GetNewAllData(d_info, value_unit_titile);
+                if (all_data != null) return all_data;
+            }
+            return null;
+        }
+    }
+}
