@@ -116,6 +116,8 @@ namespace QuaveZa
                 {
                     BaseParameter.HardInfomation.ModelName = BaseParameter.HardInfomation.PDF_Save ? PDF_MODEL_NAME : MODEL_NAME;
                     BaseParameter.HardInfomation.Version_ = ver;
+                    // A logger that names its model is connected, so its status is read as its own.
+                    BaseParameter.RegisteredFlag = true;
                 }
                 else
                 {

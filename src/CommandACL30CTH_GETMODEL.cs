@@ -87,6 +87,8 @@ namespace QuaveZa
                     // info.
                     this.BaseParameter.HardInfomation.ModelName = (this.BaseParameter.HardInfomation.PDF_Save) ? this.PDF_MODEL_NAME : this.MODEL_NAME;
                     this.BaseParameter.HardInfomation.Version_ = resVersion;
+                    // A master that names its model is connected, so its information is shown.
+                    this.BaseParameter.Readed = true;
                 }
                 else
                 {
