@@ -4,12 +4,13 @@
 // standard input) is unplugging the device.
 //
 //   mono DeviceStandIn.exe <n> <model> [--version 20] [--pdf] [--records N] [--interval-sec S]
-//                          [--recording] [--slaves N]
+//                          [--recording] [--slaves N] [--mute]
 //
 // model: CL500-TH, ACL10-aCTH, ACL10-C, ACL20-CTH, ACL21-CTH, ACL22-C, ACL31-CTH, ACL100-CTH,
 // LS3000-aTH, or ACL30-CTH for the master. --version takes the two hex digits the device sends
 // (20 = 2.00, 12 = 1.02). --records seeds a stopped recording of N records that ended now
 // (--recording keeps it running); for the master, each of --slaves registered slaves holds N.
+// --mute never answers. Each request received is printed as "> request".
 // Standard input takes "temp <C>", "humi <%>", "acm <raw>" (the live readings) and "unplug".
 using System;
 using System.Collections.Generic;
@@ -44,13 +45,13 @@ namespace DeviceStandIn
         {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: DeviceStandIn.exe <n> <model> [--version 20] [--pdf] [--records N] [--interval-sec S] [--recording] [--slaves N]");
+                Console.Error.WriteLine("usage: DeviceStandIn.exe <n> <model> [--version 20] [--pdf] [--records N] [--interval-sec S] [--recording] [--slaves N] [--mute]");
                 return 2;
             }
             var options = new Dictionary<string, string>();
             for (int i = 2; i < args.Length; i++)
             {
-                bool flag = args[i] == "--pdf" || args[i] == "--recording";
+                bool flag = args[i] == "--pdf" || args[i] == "--recording" || args[i] == "--mute";
                 options[args[i]] = flag ? "1" : args[++i];
             }
             Func<string, string, string> opt = (key, def) => options.ContainsKey(key) ? options[key] : def;
@@ -92,6 +93,8 @@ namespace DeviceStandIn
                     if (buf[i] != '\r') { line.Add(buf[i]); continue; }
                     string request = Encoding.ASCII.GetString(line.ToArray());
                     line.Clear();
+                    Console.WriteLine("> " + request);
+                    if (options.ContainsKey("--mute")) continue;
                     string reply;
                     lock (Lock) reply = device.Answer(request);
                     if (reply == null) continue;

@@ -1,0 +1,17 @@
+# Build, test and start QuaveZa under Mono (see README.md).
+SHIM = stubs/DeviceStandIn/libptyshim.so
+XUNIT = $(HOME)/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+
+build: $(SHIM)
+	dotnet build tests/QuaveZa.Tests.csproj
+
+$(SHIM): stubs/DeviceStandIn/ptyshim.c
+	gcc -shared -fPIC -o $@ $< -ldl
+
+test: build
+	xvfb-run -a env LD_PRELOAD=$(CURDIR)/$(SHIM) mono $(XUNIT) tests/bin/Debug/net48/QuaveZa.Tests.dll -noappdomain
+
+run: build
+	LD_PRELOAD=$(CURDIR)/$(SHIM) mono bin/Debug/net48/QuaveZa.exe
+
+.PHONY: build test run

@@ -1,0 +1,145 @@
+using System;
+using System.Linq;
+using Xunit;
+
+namespace QuaveZa.Tests
+{
+    /// <summary>The modules and their commands against the device stand-in.</summary>
+    public class DeviceTests : IDisposable
+    {
+        public void Dispose()
+        {
+            Class_CommunicationUnit.PortClose();
+            Form_Progress.EndProgress();
+        }
+
+        static Class_FT232R_Status PortOf(StandIn device)
+        {
+            return Class_FT232R_Status.GetPortList().Single(p => (string)p.PortNumber == device.Port);
+        }
+
+        static T Connect<T>(StandIn device) where T : Interface_ControlModule, new()
+        {
+            var module = new T();
+            Assert.True(module.ConectCheck(PortOf(device), false));
+            return module;
+        }
+
+        static void Run(Action<ComminicationCompletedEventHandler> request)
+        {
+            bool done = false;
+            request((sender, e) => done = true);
+            Assert.True(StandIn.Wait(() => done, 30000), "the request did not complete");
+        }
+
+        [Fact]
+        public void A_module_finds_its_logger_and_notices_the_unplug()
+        {
+            using (var device = new StandIn(3, "CL500-TH", "--version 20"))
+            {
+                var module = Connect<Class_CL500THModule>(device);
+                Assert.Equal("CL500-TH", module.LogStickParameter.HardInfomation.ModelName);
+                Assert.Equal(2.00m, module.LogStickParameter.HardInfomation.Version_);
+                Assert.False(module.DetachCheck());
+                device.Unplug();
+                Assert.True(module.DetachCheck());
+            }
+        }
+
+        [Fact]
+        public void The_wrong_model_and_a_failed_version_gate_are_refused()
+        {
+            using (var device = new StandIn(3, "ACL20-CTH", "--version 1A"))
+            {
+                var fs = PortOf(device);
+                Assert.False(new Class_CL500THModule().ConectCheck(fs, false));
+                Assert.False(new Class_ACL20CTHModule().ConectCheck(fs, false));
+                Assert.True(new Class_ACL20CTH_Less200_Module().ConectCheck(fs, false));
+            }
+        }
+
+        [Fact]
+        public void An_ERR_reply_is_tried_three_times_and_a_silent_port_once()
+        {
+            using (var master = new StandIn(3, "ACL30-CTH"))
+            {
+                Assert.False(new Class_ACL10CTHModule().ConectCheck(PortOf(master), false));
+                Assert.Equal(3, master.Count("00 "));
+            }
+            using (var mute = new StandIn(4, "CL500-TH", "--mute"))
+            {
+                Assert.False(new Class_CL500THModule().ConectCheck(PortOf(mute), false));
+                Assert.Equal(1, mute.Count("00 "));
+                Assert.False(Class_CommunicationUnit.PortIsOpen);
+            }
+        }
+
+        [Fact]
+        public void The_status_bits_of_reply_42_give_each_family_its_status_text()
+        {
+            using (var device = new StandIn(3, "CL500-TH", "--records 5 --recording"))
+            {
+                var module = Connect<Class_CL500THModule>(device);
+                Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
+                Assert.Equal("記録中", StandIn.InfoValue(module.Infomation, "動作状態"));
+            }
+            using (var device = new StandIn(3, "ACL10-aCTH", "--records 5"))
+            {
+                var module = Connect<Class_ACL10CTHModule>(device);
+                Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
+                Assert.Equal("停止中", StandIn.InfoValue(module.Infomation, "動作状態"));
+            }
+        }
+
+        [Fact]
+        public void A_started_recording_reads_back_its_interval_and_name()
+        {
+            using (var device = new StandIn(3, "ACL10-aCTH"))
+            {
+                var module = Connect<Class_ACL10CTHModule>(device);
+                Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
+                var p = module.GetNewParameter();
+                p.RecognitionName = "ｱｲ12";
+                p.RecCondition.Interval.Value_ = 10;
+                p.RecCondition.Interval.Unit_ = Class_DateTimeUnit.Minute;
+                Run(h => module.AddQueue_RecStart(p, h));
+                module.LogStickParameter.RecognitionName = "";
+                module.LogStickParameter.RecCondition.Interval.Unit_ = Class_DateTimeUnit.No;
+                Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
+                Assert.Equal("ｱｲ12", (string)module.LogStickParameter.RecognitionName);
+                Assert.Equal(10, module.LogStickParameter.RecCondition.Interval.Value_);
+                Assert.Equal(Class_DateTimeUnit.Minute, (int)module.LogStickParameter.RecCondition.Interval.Unit_);
+                Assert.Equal("記録中", module.LogStickParameter.Status_.StarInfo);
+            }
+        }
+
+        [Fact]
+        public void Downloaded_records_are_dated_and_decoded_from_both_sensor_types()
+        {
+            using (var device = new StandIn(3, "CL500-TH", "--records 150"))
+            {
+                var module = Connect<Class_CL500THModule>(device);
+                Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
+                Run(h => module.AddQueue_DownLoad(h));
+                var data = module.LogStickParameter.DownLoadData;
+                Assert.Equal(150, data[0].DataCount);
+                Assert.Equal(module.LogStickParameter.RecCondition.RecStartDateTime, data[0][0].DateTime_);
+                Assert.Equal(module.LogStickParameter.RecCondition.RecStartDateTime.AddMinutes(149), data[0][149].DateTime_);
+                // The stand-in's record n reads 25.0 + (n % 20) x 0.1 degC and 50.0 + (n % 10) x 0.5 %.
+                Assert.Equal(25.0m, data[0][0].DataValue);
+                Assert.Equal(26.9m, data[0][19].DataValue);
+                Assert.Equal(54.5m, Math.Round(data[1][9].DataValue, 1));
+            }
+            using (var device = new StandIn(3, "ACL10-aCTH", "--records 3"))
+            {
+                var module = Connect<Class_ACL10CTHModule>(device);
+                Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
+                Run(h => module.AddQueue_DownLoad(h));
+                var data = module.LogStickParameter.DownLoadData;
+                Assert.Equal(3, data[1].DataCount);
+                Assert.Equal(25.2m, data[1][2].DataValue);
+                Assert.Equal(51.0m, Math.Round(data[2][2].DataValue));
+            }
+        }
+    }
+}

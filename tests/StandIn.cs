@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace QuaveZa.Tests
+{
+    /// <summary>Runs the device stand-in (stubs/DeviceStandIn) on /dev/ttyUSB&lt;n&gt;.</summary>
+    sealed class StandIn : IDisposable
+    {
+        readonly Process process;
+        public readonly string Port;
+        public readonly List<string> Requests = new List<string>();
+
+        public StandIn(int n, string model, string options = "")
+        {
+            Port = "/dev/ttyUSB" + n;
+            string dir = Path.GetDirectoryName(typeof(StandIn).Assembly.Location);
+            while (!File.Exists(Path.Combine(dir, "QuaveZa.csproj"))) dir = Path.GetDirectoryName(dir);
+            string exe = Path.Combine(dir, "stubs/DeviceStandIn/bin/Debug/net48/DeviceStandIn.exe");
+            process = Process.Start(new ProcessStartInfo("mono", string.Format("{0} {1} {2} {3}", exe, n, model, options))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardInput = true,
+            });
+            process.OutputDataReceived += (sender, e) =>
+            {
+                if (e.Data != null && e.Data.StartsWith("> ")) lock (Requests) Requests.Add(e.Data.Substring(2));
+            };
+            process.BeginOutputReadLine();
+            Assert.True(Wait(() => File.Exists(Port), 10000), "the stand-in did not start");
+        }
+
+        public int Count(string request)
+        {
+            lock (Requests) return Requests.FindAll(r => r == request).Count;
+        }
+
+        public void Send(string line)
+        {
+            process.StandardInput.WriteLine(line);
+        }
+
+        /// <summary>Removes the device, as pulling out its USB plug.</summary>
+        public void Unplug()
+        {
+            if (process.HasExited) return;
+            process.StandardInput.WriteLine("unplug");
+            process.WaitForExit(5000);
+        }
+
+        public void Dispose()
+        {
+            Unplug();
+            if (!process.HasExited) process.Kill();
+        }
+
+        /// <summary>Runs the program's message loop until the condition holds or time runs out.</summary>
+        public static bool Wait(Func<bool> condition, int ms)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > ms) return false;
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        /// <summary>The value cell of the information row titled title.</summary>
+        public static string InfoValue(Class_Infomation info, string title)
+        {
+            foreach (Class_InfomationRow row in info)
+            {
+                if (row != null && row.Count > 1 && row[0].Value == title) return row[1].Value;
+            }
+            return null;
+        }
+    }
+}
