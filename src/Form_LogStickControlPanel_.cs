@@ -55,7 +55,38 @@ namespace QuaveZa
         {
             InitializeComponent();
             LoadedPanel = this;
+            OperationEnabledChanged += Form_LogStickControlPanel__OperationEnabledChanged;
             Disp();
+        }
+
+        /// <summary>When a dialog or a download ends, the device is read again.</summary>
+        private void Form_LogStickControlPanel__OperationEnabledChanged(object sender, EventArgs e)
+        {
+            if (OperationEnabled) RefreshInfomation(null, null);
+            else ButtonsEnabled();
+        }
+
+        /// <summary>接続中の機器の情報を読み直す</summary>
+        private void RefreshInfomation(object sender, ComminicationCompletedEventArgs e)
+        {
+            if (LogStickModule == null || IsDisposed) return;
+            LogStickModule.AddQueue_GetInfomation(Infomation_Completed, Enum_Priority.High);
+        }
+
+        private void ButtonsEnabled()
+        {
+            Interface_ControlModule module = LogStickModule;
+            bool ready = module != null && OperationEnabled && Form_Main.StateActive == EnumStateActive.Active_;
+            flowLayoutPanel_Buttons.Enabled = groupBox_Wireless.Enabled = ready;
+            if (module == null) return;
+            button_RecStart.Enabled = module.RecStartOK;
+            button_DownLoad.Enabled = module.LogStickParameter.RecCondition.RecPoint > 0;
+            button_RecMode.Enabled = module.RecModeEnabled;
+            button_CHRecStart.Visible = module is Class_ACL100CTHModule;
+            button_Upload.Visible = module.CloudFunction;
+            groupBox_Wireless.Visible = module.WirelessFunction;
+            button_PANID.Enabled = module.LogStickParameter.PAN_ID_ChangeEnabled;
+            button_WLClear.Enabled = module.LogStickParameter.WLRegistered;
         }
 
         private void Form_LogStickControlPanel__Load(object sender, EventArgs e)
@@ -70,6 +101,110 @@ namespace QuaveZa
             label_State.Text = LogStickModule == null ? "接続待ち" : LogStickModule.LogStickParameter.HardInfomation.ModelName;
             if (info == null) controls_Infomation.Init();
             else controls_Infomation.InfomationSet(info, 70);
+            label_Recording.Visible = LogStickModule != null && LogStickModule.LogStickParameter.Status_ == Class_ParameterStat.Recording_;
+            if (LogStickModule != null) numericUpDown_PANID.Value = Math.Min(LogStickModule.LogStickParameter.PAN_ID, (int)numericUpDown_PANID.Maximum);
+            ButtonsEnabled();
+        }
+
+        private void button_RecStart_Click(object sender, EventArgs e)
+        {
+            if (!LogStickModule.DownloadOK && !Confirm("ダウンロードしていないデータがあります。\r\n記録を開始するとデータは消去されます。よろしいですか？")) return;
+            Form_RecStart.ShowForm();
+        }
+
+        /// <summary>ACL100-CTH: one channel starts with the device's name and interval.</summary>
+        private void button_CHRecStart_Click(object sender, EventArgs e)
+        {
+            int ch = Form_8chSelectCH.ShowForm();
+            if (ch < 0) return;
+            Class_LogStickParameter p = LogStickModule.GetNewParameter();
+            p.RecognitionName = LogStickModule.LogStickParameter.RecognitionName;
+            p.RecMode = LogStickModule.LogStickParameter.RecMode;
+            p.RecCondition.Interval.SetValue(LogStickModule.LogStickParameter.RecCondition.Interval);
+            p.ClockDateTime = DateTime.Now;
+            p.Status_ = Class_ParameterStat.Recording_;
+            LogStickModule.AddQueue_RecStart(p, Request_Completed, ch);
+        }
+
+        private void button_RecStop_Click(object sender, EventArgs e)
+        {
+            if (!Confirm("記録を停止します。よろしいですか？")) return;
+            LogStickModule.AddQueue_RecStop(Request_Completed);
+        }
+
+        private void button_DownLoad_Click(object sender, EventArgs e)
+        {
+            LogStickModule.AddQueue_DownLoad(DownLoad_Completed);
+        }
+
+        private void DownLoad_Completed(object sender, ComminicationCompletedEventArgs e)
+        {
+            Form_Progress.EndProgress();
+            if (!e.AllCommunicationParameter.CompletedNormally)
+            {
+                MessageBox.Show("ダウンロードできませんでした", "ダウンロード", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            LogStickModule.Form_DownloadData_Show();
+            LogStickModule.AddQueue_SetDownloadedFlag(RefreshInfomation);
+        }
+
+        private void button_Clock_Click(object sender, EventArgs e)
+        {
+            Form_ClockSetting.ShowForm();
+        }
+
+        private void button_RecoName_Click(object sender, EventArgs e)
+        {
+            Form_RecoNameSetting.ShowForm();
+        }
+
+        private void button_RecMode_Click(object sender, EventArgs e)
+        {
+            Form_RecModeSetting.ShowForm();
+        }
+
+        private void button_RealTime_Click(object sender, EventArgs e)
+        {
+            Form_RealStart.ShowForm();
+        }
+
+        private void button_Upload_Click(object sender, EventArgs e)
+        {
+            LogStickModule.AddQueue_RightAwayUpload(Upload_Completed);
+        }
+
+        private void Upload_Completed(object sender, ComminicationCompletedEventArgs e)
+        {
+            MessageBox.Show(e.AllCommunicationParameter.CompletedNormally ? "アップロードしました" : "アップロードできませんでした", "即時アップロード");
+            RefreshInfomation(sender, e);
+        }
+
+        private void button_PANID_Click(object sender, EventArgs e)
+        {
+            Class_LogStickParameter p = LogStickModule.GetNewParameter();
+            p.PAN_ID = (int)numericUpDown_PANID.Value;
+            LogStickModule.AddQueue_SetPANID(p, Request_Completed);
+        }
+
+        private void button_WLClear_Click(object sender, EventArgs e)
+        {
+            if (!Confirm("親機への登録を解除します。よろしいですか？")) return;
+            LogStickModule.AddQueue_WLClearRegistration(Request_Completed);
+        }
+
+        private void Request_Completed(object sender, ComminicationCompletedEventArgs e)
+        {
+            if (!e.AllCommunicationParameter.CompletedNormally)
+            {
+                MessageBox.Show("設定できませんでした", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            RefreshInfomation(sender, e);
+        }
+
+        private static bool Confirm(string message)
+        {
+            return MessageBox.Show(message, "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
         }
 
         private void Infomation_Completed(object sender, ComminicationCompletedEventArgs e)
