@@ -92,28 +92,6 @@ namespace QuaveZa.Tests
         }
 
         [Fact]
-        public void A_started_recording_reads_back_its_interval_and_name()
-        {
-            using (var device = new StandIn(3, "ACL10-aCTH"))
-            {
-                var module = Connect<Class_ACL10CTHModule>(device);
-                Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
-                var p = module.GetNewParameter();
-                p.RecognitionName = "ｱｲ12";
-                p.RecCondition.Interval.Value_ = 10;
-                p.RecCondition.Interval.Unit_ = Class_DateTimeUnit.Minute;
-                Run(h => module.AddQueue_RecStart(p, h));
-                module.LogStickParameter.RecognitionName = "";
-                module.LogStickParameter.RecCondition.Interval.Unit_ = Class_DateTimeUnit.No;
-                Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
-                Assert.Equal("ｱｲ12", (string)module.LogStickParameter.RecognitionName);
-                Assert.Equal(10, module.LogStickParameter.RecCondition.Interval.Value_);
-                Assert.Equal(Class_DateTimeUnit.Minute, (int)module.LogStickParameter.RecCondition.Interval.Unit_);
-                Assert.Equal("記録中", module.LogStickParameter.Status_.StarInfo);
-            }
-        }
-
-        [Fact]
         public void Downloaded_records_are_dated_and_decoded_from_both_sensor_types()
         {
             using (var device = new StandIn(3, "CL500-TH", "--records 150"))

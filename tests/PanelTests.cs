@@ -43,7 +43,7 @@ namespace QuaveZa.Tests
             using (var master_panel = new Form_WirelessMasterControlPanel_())
             using (var device = new StandIn(5, "ACL30-CTH", "--slaves 2"))
             {
-                Assert.False(logger_panel.ConectCheck());
+                Assert.False(logger_panel.ConectCheck(), "logger: " + Form_LogStickControlPanel_.LogStickModule);
                 Assert.True(master_panel.ConectCheck());
                 Assert.Equal(EnumStateActive.Active_, Form_Main.StateActive);
                 var master = Form_WirelessMasterControlPanel_.LogStickModule;
