@@ -30,7 +30,28 @@ namespace QuaveZa
         public Form_WirelessMasterControlPanel_()
         {
             InitializeComponent();
+            Form_LogStickControlPanel_.OperationEnabledChanged += Form_WirelessMasterControlPanel__OperationEnabledChanged;
             Disp();
+        }
+
+        /// <summary>When a dialog or a download ends, the master is read again.</summary>
+        private void Form_WirelessMasterControlPanel__OperationEnabledChanged(object sender, EventArgs e)
+        {
+            if (OperationEnabled) RefreshInfomation(null, null);
+            else ButtonsEnabled();
+        }
+
+        /// <summary>接続中の親機の情報を読み直す</summary>
+        private void RefreshInfomation(object sender, ComminicationCompletedEventArgs e)
+        {
+            if (LogStickModule == null || IsDisposed) return;
+            LogStickModule.AddQueue_GetInfomation(Infomation_Completed, Enum_Priority.High);
+        }
+
+        private void ButtonsEnabled()
+        {
+            flowLayoutPanel_Buttons.Enabled = LogStickModule != null && OperationEnabled && Form_Main.StateActive == EnumStateActive.Active_;
+            button_Slave.Enabled = LogStickModule != null && LogStickModule.LogStickParameter.DawnloadDataExist;
         }
 
         private void Form_WirelessMasterControlPanel__Load(object sender, EventArgs e)
@@ -43,8 +64,70 @@ namespace QuaveZa
         {
             Class_Infomation info = LogStickModule?.Infomation;
             label_State.Text = LogStickModule == null ? "接続待ち" : LogStickModule.LogStickParameter.HardInfomation.ModelName;
-            if (info == null) controls_Infomation.Init();
-            else controls_Infomation.InfomationSet(info, 70);
+            if (info == null)
+            {
+                controls_Infomation.Init();
+            }
+            else
+            {
+                // Each registered slave follows the master's own rows.
+                for (int ch = 0; ch < LogStickModule.LogStickParameter.Slave.Count; ch++)
+                {
+                    if (!LogStickModule.LogStickParameter.SlaveRegistration[ch]) continue;
+                    info += Class_InfomationRow.Empty;
+                    info += new Class_InfomationRow(
+                        new Class_InfomationCell("子機", System.Drawing.Color.Empty, System.Drawing.Color.Black, DataGridViewContentAlignment.MiddleRight),
+                        new Class_InfomationCell("CH" + (ch + 1).ToString("00"), System.Drawing.Color.Empty, System.Drawing.Color.Black, DataGridViewContentAlignment.MiddleLeft));
+                    info += LogStickModule.SlaveInfomation(ch);
+                }
+                controls_Infomation.InfomationSet(info, 70);
+            }
+            ButtonsEnabled();
+        }
+
+        private void button_Slave_Click(object sender, EventArgs e)
+        {
+            new Form_ACL30CTHSlaveUnitControlPanel { MdiParent = Form_Main.LoadedMainForm }.Show();
+        }
+
+        private void button_RegClear_Click(object sender, EventArgs e)
+        {
+            Form_ACL30CTHSlaveRegClear.ShowForm();
+        }
+
+        private void button_Clock_Click(object sender, EventArgs e)
+        {
+            Form_ClockSetting_WLM.ShowForm();
+        }
+
+        private void button_MasterName_Click(object sender, EventArgs e)
+        {
+            Form_RecoNameSetting_WLM.ShowForm();
+        }
+
+        private void button_PANID_Click(object sender, EventArgs e)
+        {
+            Form_PANID_WLM.ShowForm();
+        }
+
+        private void button_Cloud_Click(object sender, EventArgs e)
+        {
+            Form_CloudUploadSetting_WLM.ShowForm();
+        }
+
+        private void button_InitAll_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("親機の設定を初期化します。よろしいですか？", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK) return;
+            LogStickModule.AddQueue_InitAll(InitAll_Completed);
+        }
+
+        private void InitAll_Completed(object sender, ComminicationCompletedEventArgs e)
+        {
+            if (!e.AllCommunicationParameter.CompletedNormally)
+            {
+                MessageBox.Show("初期化できませんでした", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            RefreshInfomation(sender, e);
         }
 
         private void Infomation_Completed(object sender, ComminicationCompletedEventArgs e)
