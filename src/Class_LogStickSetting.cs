@@ -209,8 +209,8 @@ namespace QuaveZa
             try{FahrenheitEnabled = data.FahrenheitEnabled;}catch{}
 
 
-            // Loaded entries only update slots whose ModelName already matches. Entries for other
-            // model names are dropped.
+            // Loaded entries update the slot of their ModelName or take an empty one; an empty
+            // loaded slot throws and is skipped.
             for (int i = 0; i < data.ConvertSetValue.Length;i++)
 			{
                 try{SetConvertSetValue(data.ConvertSetValue[i]);}catch{}
@@ -241,7 +241,7 @@ namespace QuaveZa
         {
             for (int i = 0; i < ConvertSetValue.Length; i++)
 			{
-                if (ConvertSetValue[i].ModelName == mname) { return ConvertSetValue[i]; }
+                if (ConvertSetValue[i] != null && ConvertSetValue[i].ModelName == mname) { return ConvertSetValue[i]; }
 			}
             return null;
         }
@@ -251,14 +251,18 @@ namespace QuaveZa
         public void SetConvertSetValue(Class_ConvertSetValue value)
         {
             // Every slot with a matching ModelName is updated, not just the first. With no match,
-            // nothing changes.
+            // the first empty slot takes a copy.
+            bool found = false;
             for (int i = 0; i < ConvertSetValue.Length; i++)
             {
-                if (ConvertSetValue[i].ModelName == value.ModelName)
+                if (ConvertSetValue[i] != null && ConvertSetValue[i].ModelName == value.ModelName)
                 {
                     ConvertSetValue[i].SetValue(value);
+                    found = true;
                 }
             }
+            int empty = System.Array.IndexOf(ConvertSetValue, null);
+            if (!found && empty >= 0) ConvertSetValue[empty] = value.GetDeepCopy();
         }
 
     }

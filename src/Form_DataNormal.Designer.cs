@@ -33,6 +33,10 @@ namespace QuaveZa
             this.button_print_list = new System.Windows.Forms.Button();
             this.button_print_graph = new System.Windows.Forms.Button();
             this.checkBox_Alarm = new System.Windows.Forms.CheckBox();
+            this.button_alarm_previous = new System.Windows.Forms.Button();
+            this.button_alarm_next = new System.Windows.Forms.Button();
+            this.comboBox_Series = new System.Windows.Forms.ComboBox();
+            this.button_Convert = new System.Windows.Forms.Button();
             this.RefreshTimer = new System.Windows.Forms.Timer(this.components);
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
@@ -71,9 +75,13 @@ namespace QuaveZa
             this.panel_Buttons.Controls.Add(this.button_print_list);
             this.panel_Buttons.Controls.Add(this.button_print_graph);
             this.panel_Buttons.Controls.Add(this.checkBox_Alarm);
+            this.panel_Buttons.Controls.Add(this.button_alarm_previous);
+            this.panel_Buttons.Controls.Add(this.button_alarm_next);
+            this.panel_Buttons.Controls.Add(this.comboBox_Series);
+            this.panel_Buttons.Controls.Add(this.button_Convert);
             this.panel_Buttons.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel_Buttons.Name = "panel_Buttons";
-            this.panel_Buttons.Size = new System.Drawing.Size(800, 32);
+            this.panel_Buttons.Size = new System.Drawing.Size(800, 64);
             // 
             // button_FileSave
             // 
@@ -102,6 +110,33 @@ namespace QuaveZa
             this.checkBox_Alarm.Name = "checkBox_Alarm";
             this.checkBox_Alarm.Text = "アラームのみ表示";
             this.checkBox_Alarm.CheckedChanged += new System.EventHandler(this.checkBox_Alarm_CheckedChanged);
+            // 
+            // button_alarm_previous
+            // 
+            this.button_alarm_previous.Name = "button_alarm_previous";
+            this.button_alarm_previous.Size = new System.Drawing.Size(90, 25);
+            this.button_alarm_previous.Text = "前のアラーム";
+            this.button_alarm_previous.Click += new System.EventHandler(this.button_alarm_previous_Click);
+            // 
+            // button_alarm_next
+            // 
+            this.button_alarm_next.Name = "button_alarm_next";
+            this.button_alarm_next.Size = new System.Drawing.Size(90, 25);
+            this.button_alarm_next.Text = "次のアラーム";
+            this.button_alarm_next.Click += new System.EventHandler(this.button_alarm_next_Click);
+            // 
+            // comboBox_Series
+            // 
+            this.comboBox_Series.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox_Series.Name = "comboBox_Series";
+            this.comboBox_Series.Size = new System.Drawing.Size(120, 21);
+            // 
+            // button_Convert
+            // 
+            this.button_Convert.Name = "button_Convert";
+            this.button_Convert.Size = new System.Drawing.Size(90, 25);
+            this.button_Convert.Text = "データ変換";
+            this.button_Convert.Click += new System.EventHandler(this.button_Convert_Click);
             // 
             // RefreshTimer
             // 
@@ -136,6 +171,10 @@ namespace QuaveZa
         private System.Windows.Forms.Button button_print_list;
         private System.Windows.Forms.Button button_print_graph;
         private System.Windows.Forms.CheckBox checkBox_Alarm;
+        private System.Windows.Forms.Button button_alarm_previous;
+        private System.Windows.Forms.Button button_alarm_next;
+        private System.Windows.Forms.ComboBox comboBox_Series;
+        private System.Windows.Forms.Button button_Convert;
         private System.Windows.Forms.Timer RefreshTimer;
     }
 }

@@ -14,6 +14,9 @@ namespace QuaveZa
         /// <summary>画面表示中のデータ</summary>
         public override Class_AllData AllData { get; set; }
 
+        /// <summary>変換前のデータ (null until a series is converted)</summary>
+        private Class_AllData BaseData = null;
+
         public Form_DataNormal(Class_AllData all_data)
         {
             InitializeComponent();
@@ -23,12 +26,17 @@ namespace QuaveZa
             control_DataGridView_Data1.SetAllData(AllData, Enum_AllDataGraphMode.Separately);
             control_AllDataGraph1.SetAllData(AllData, Enum_AllDataGraphMode.Separately);
             control_DataGridView_Data1.DataIndexSelect += (sender, e) => control_AllDataGraph1.DataCenter(e.Index);
+            foreach (Class_Data data in AllData) comboBox_Series.Items.Add(data.DataInfomation.ValueName + "(" + data.DataInfomation.ValueUnit + ")");
+            if (comboBox_Series.Items.Count > 0) comboBox_Series.SelectedIndex = 0;
             Form_LogStickControlPanel_.OperationEnabledChanged += OperationEnabledChanged;
             DispRefresh();
         }
 
         private void Form_DataNormal_Load(object sender, EventArgs e)
         {
+            // Data opened from a file (FileSaveMode Invalid) is not saved again.
+            button_FileSave.Text = AllData.DataInfomation.FileSaveMode == Enum_FileSaveMode.PDF ? "保存(pdf)" : "保存(csv)";
+            button_FileSave.Enabled = AllData.DataInfomation.FileSaveMode != Enum_FileSaveMode.Invalid;
             try
             {
                 WindowState = Class_LogStickSetting.DataFormWindowState;
@@ -78,7 +86,16 @@ namespace QuaveZa
             switch (AllData.DataInfomation.FileSaveMode)
             {
                 case Enum_FileSaveMode.CSV:
-                    return Class_FileCSV.CsvFileSave(AllData);
+                    if (BaseData == null) return Class_FileCSV.CsvFileSave(AllData);
+                    switch (Form_ConvertSelect.GetConvertSelect())
+                    {
+                        case Enum_ConvertSelect.Before:
+                            if (!Class_FileCSV.CsvFileSave(BaseData)) return false;
+                            AllData.CsvSaved = true;
+                            return true;
+                        case Enum_ConvertSelect.After: return Class_FileCSV.CsvFileSave(AllData);
+                        default: return false;
+                    }
                 case Enum_FileSaveMode.PDF:
                     string file_path = Class_PrintPDF.DialogFilePath_PDFSave(Class_PrintPDF.GetInitFileName(AllData[0], ""));
                     if (file_path == "") return false;
@@ -110,6 +127,64 @@ namespace QuaveZa
             control_DataGridView_Data1.DispAlarmOnly = checkBox_Alarm.Checked;
         }
 
+        private void button_alarm_next_Click(object sender, EventArgs e)
+        {
+            SelectAlarm(1);
+        }
+
+        private void button_alarm_previous_Click(object sender, EventArgs e)
+        {
+            SelectAlarm(-1);
+        }
+
+        /// <summary>Selects the next alarm row in the direction of step, wrapping round the list.</summary>
+        private void SelectAlarm(int step)
+        {
+            Control_DataGridView_Data list = control_DataGridView_Data1;
+            int i = list.SelectedIndex;
+            for (int count = 0; count < list.Rows.Count; count++)
+            {
+                i = (i + step + list.Rows.Count) % list.Rows.Count;
+                string reference = list.GetReferenceValue(i);
+                if (!reference.Contains("ｱﾗｰﾑ") && !reference.Contains("アラーム")) continue;
+                list.SelectedIndex = i;
+                if (!list.Rows[i].Displayed) list.FirstDisplayedScrollingRowIndex = i;
+                return;
+            }
+            MessageBox.Show("アラームはありません", "アラーム", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// Converts the chosen series with the model's conversion setting (kept in the settings),
+        /// always from the series as it was before any conversion.
+        /// </summary>
+        private void button_Convert_Click(object sender, EventArgs e)
+        {
+            int index = comboBox_Series.SelectedIndex;
+            if (index < 0) return;
+            if (BaseData == null)
+            {
+                BaseData = new Class_AllData(AllData.DataInfomation);
+                foreach (Class_Data data in AllData) BaseData.Add(data.GetDeepCopy());
+            }
+            Class_DataInfomation info = BaseData[index].DataInfomation;
+            string model = AllData.DataInfomation.ModelNeme;
+            Class_ConvertSetValue setting = Class_LogStickSetting.GetConvertSetValue(model)
+                ?? new Class_ConvertSetValue { ModelName = model, MinimumDigit = info.MinimumDigit, BaseSetValue = { Name = info.ValueName, Unit = info.ValueUnit } };
+            // The setting the dialog leaves (changed or kept) is applied.
+            if (Form_ConvertData.DataConvert(setting))
+            {
+                Class_LogStickSetting.SetConvertSetValue(setting);
+                Class_LogStickSetting.Save();
+            }
+            setting.DataConvert(AllData[index], BaseData[index]);
+            AllData.DataInfomation.CsvSaved = false;
+            comboBox_Series.Items[index] = AllData[index].DataInfomation.ValueName + "(" + AllData[index].DataInfomation.ValueUnit + ")";
+            control_DataGridView_Data1.SetDataTableColumns();
+            control_AllDataGraph1.RangeMax();
+            DispRefresh();
+        }
+
         private void Form_DataNormal_FormClosing(object sender, FormClosingEventArgs e)
         {
             BeforeFormClosing?.Invoke(sender, e);
@@ -133,7 +208,11 @@ namespace QuaveZa
 
         public override bool ButtonEnabled
         {
-            set { button_FileSave.Enabled = button_print_list.Enabled = button_print_graph.Enabled = value; }
+            set
+            {
+                button_print_list.Enabled = button_print_graph.Enabled = button_Convert.Enabled = value;
+                button_FileSave.Enabled = value && AllData.DataInfomation.FileSaveMode != Enum_FileSaveMode.Invalid;
+            }
         }
 
         public override bool ZoomEnabled

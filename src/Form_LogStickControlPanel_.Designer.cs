@@ -87,6 +87,7 @@ namespace QuaveZa
             this.button_CHRecStart.Name = "button_CHRecStart";
             this.button_CHRecStart.Size = new System.Drawing.Size(110, 25);
             this.button_CHRecStart.Text = "CH記録開始";
+            this.button_CHRecStart.Visible = false;
             this.button_CHRecStart.Click += new System.EventHandler(this.button_CHRecStart_Click);
             // 
             // button_RecStop
@@ -136,6 +137,7 @@ namespace QuaveZa
             this.button_Upload.Name = "button_Upload";
             this.button_Upload.Size = new System.Drawing.Size(110, 25);
             this.button_Upload.Text = "即時アップロード";
+            this.button_Upload.Visible = false;
             this.button_Upload.Click += new System.EventHandler(this.button_Upload_Click);
             // 
             // flowLayoutPanel_Buttons

@@ -182,9 +182,9 @@ namespace QuaveZa
         //-----------------------------------------------------------
         public static string PathToFileName(string path_)
         {
-            // The path is split on backslashes only. A path without one comes back whole, and a
-            // trailing backslash gives an empty name.
-            string[] a = path_.Split('\\');
+            // The path is split on backslashes and slashes. A path without one comes back whole,
+            // and a trailing separator gives an empty name.
+            string[] a = path_.Split('\\', '/');
             return a[a.Length - 1];
         }
 
