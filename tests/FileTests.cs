@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace QuaveZa.Tests
+{
+    /// <summary>Data files: File > Open through the panels, saving and conversion.</summary>
+    public class FileTests : IDisposable
+    {
+        static readonly Encoding SJIS = Encoding.GetEncoding("shift_jis");
+        readonly string dir = Path.Combine(Path.GetTempPath(), "quaveza-files-" + Guid.NewGuid().ToString("N"));
+        readonly Form_LogStickControlPanel_ logger_panel = new Form_LogStickControlPanel_();
+        readonly Form_WirelessMasterControlPanel_ master_panel = new Form_WirelessMasterControlPanel_();
+
+        public FileTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.OfType<From_Data>().Cast<Form>().Concat(Application.OpenForms.OfType<Form_PerUnitData>()).ToList())
+            {
+                form.Dispose();
+            }
+            logger_panel.Dispose();
+            master_panel.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        static List<string> Block(string model, string name, string units, params string[] rows)
+        {
+            var lines = new List<string>
+            {
+                "ダウンロードデータ", "認識名称," + name, "記録開始日時,2024/03/05 14:00:00", "最終記録日時,2024/03/05 14:20:00",
+                "記録間隔,10分", "記録点数," + rows.Length + "点", "機種名," + model, "ﾌｧｰﾑｳｪｱﾊﾞｰｼﾞｮﾝ,1.00,ｱﾗｰﾑ 上限 30℃ 下限 5℃,", "",
+                "番号,日時," + units,
+            };
+            lines.AddRange(rows);
+            return lines;
+        }
+
+        string Write(string file, IEnumerable<string> lines)
+        {
+            string path = Path.Combine(dir, file);
+            File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", SJIS);
+            return path;
+        }
+
+        static bool Save(string path, object data)
+        {
+            var save = typeof(Class_FileCSV).GetMethod("CsvFileSaveExecution", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(string), data.GetType() }, null);
+            return (bool)save.Invoke(null, new[] { path, data });
+        }
+
+        [Fact]
+        public void A_logger_file_opens_in_its_data_window_and_saves_to_the_same_data()
+        {
+            string path = Write("cl500.csv", Block("CL500-TH", "TEST01", "温度(℃),湿度(%RH)",
+                "1,2024/03/05 14:00:00,25.00,50.00", "2,2024/03/05 14:10:00,31.50,55.00", "3,2024/03/05 14:20:00,ERROR,ERROR"));
+            Assert.True(logger_panel.FileOpen(path, Class_FileCSV.GetFileData(path)));
+            var form = Application.OpenForms.OfType<Form_DataNormal>().Single();
+            Class_AllData data = form.AllData;
+            Assert.Equal("ファイルデータ　　cl500.csv", data.DataInfomation.Title);
+            Assert.Equal(31.50m, data[0][1].DataValue);
+            Assert.Equal(ENUM_DataListRowType.Invalid, data[1][2].DataType);
+            Assert.Equal(Enum_OnOff.ON, data[0].DataInfomation.Alarm.Upper.OnOff);
+            Assert.Equal(30m, data[0].DataInfomation.Alarm.Upper.Value);
+
+            string copy = Path.Combine(dir, "copy.csv");
+            Assert.True(Save(copy, data));
+            Class_AllData again = Class_FileCSV.CsvFileOpen(Class_FileCSV.GetFileData(copy), "copy.csv");
+            Assert.Equal(new DateTime(2024, 3, 5, 14, 10, 0), again[1][1].DateTime_);
+            Assert.Equal(55.00m, again[1][1].DataValue);
+            Assert.Equal(ENUM_DataListRowType.Invalid, again[0][2].DataType);
+            Assert.Equal(30m, again[0].DataInfomation.Alarm.Upper.Value);
+        }
+
+        [Fact]
+        public void A_master_file_opens_its_slave_blocks_in_the_per_unit_window()
+        {
+            const string slave = "BELRILIX･MS ﾛｶﾞｰ 無線 子機 (ACM 温湿度)";
+            var lines = new List<string> { "ダウンロードデータ", "認識名称,MASTER", "機種名,BELRILIX･MS ﾛｶﾞｰ 無線 親機 (+ｸﾗｳﾄﾞ)", "ﾌｧｰﾑｳｪｱﾊﾞｰｼﾞｮﾝ,1.10", "\t" };
+            lines.AddRange(Block(slave, "S001", "電流(uA),温度(℃),湿度(%RH)", "1,2024/03/05 14:00:00,1.00,25.00,50.00"));
+            lines.Add("\t");
+            lines.AddRange(Block(slave, "S002", "電流(uA),温度(℃),湿度(%RH)", "1,2024/03/05 14:00:00,2.00,26.00,51.00", "2,2024/03/05 14:10:00,3.00,27.00,52.00"));
+            lines.Add("\t");
+            string path = Write("master.csv", lines);
+
+            Assert.False(logger_panel.FileOpen(path, Class_FileCSV.GetFileData(path)));
+            Assert.True(master_panel.FileOpen(path, Class_FileCSV.GetFileData(path)));
+            Assert.Single(Application.OpenForms.OfType<Form_PerUnitData>());
+            var blocks = Class_FileCSV.CsvFileOpen_PerBlockAllData(Class_FileCSV.GetFileData(path), "master.csv");
+            Assert.Equal(2, blocks.Count);
+            Assert.Equal(27.00m, blocks[1][1][1].DataValue);
+        }
+
+        [Fact]
+        public void A_file_of_no_known_model_is_refused_by_both_panels()
+        {
+            string path = Write("unknown.csv", Block("NO-SUCH-MODEL", "X", "温度(℃)", "1,2024/03/05 14:00:00,25.00"));
+            var lines = Class_FileCSV.GetFileData(path);
+            Assert.False(logger_panel.FileOpen(path, lines));
+            Assert.False(master_panel.FileOpen(path, lines));
+        }
+
+        [Fact]
+        public void A_converted_series_is_kept_in_the_settings_and_saved_with_its_new_values_and_unit()
+        {
+            string path = Write("acl10c.csv", Block("BELRILIX･MS ACMﾛｶﾞｰ", "AC01", "電流(uA)",
+                "1,2024/03/05 14:00:00,4.00000", "2,2024/03/05 14:10:00,20.00000"));
+            Class_AllData data = Class_FileCSV.CsvFileOpen(Class_FileCSV.GetFileData(path), "acl10c.csv");
+            Class_Data base_data = data[0].GetDeepCopy();
+            var setting = new Class_ConvertSetValue
+            {
+                ModelName = data.DataInfomation.ModelNeme,
+                ConvertEnabled = true,
+                MinimumDigit = -2,
+                BaseSetValue = new Class_OneConvertSetValue("電流", "uA", 20, 4),
+                ConvertedSetValue = new Class_OneConvertSetValue("水位", "m", 10, 0),
+            };
+            Class_LogStickSetting.SetConvertSetValue(setting);
+            Assert.True(setting.SameCheck(Class_LogStickSetting.GetConvertSetValue(data.DataInfomation.ModelNeme)));
+
+            setting.DataConvert(data[0], base_data);
+            string saved = Path.Combine(dir, "converted.csv");
+            Assert.True(Save(saved, data));
+            var lines = Class_FileCSV.GetFileData(saved);
+            Assert.Equal(",,変更済み U 20.00 → 10.00 L 4.00 → 0.00", lines[8]);
+            Assert.Equal("番号,日時,水位(m)", lines[9]);
+            Class_AllData again = Class_FileCSV.CsvFileOpen(lines, "converted.csv");
+            Assert.Equal(0m, again[0][0].DataValue);
+            Assert.Equal(10m, again[0][1].DataValue);
+        }
+    }
+}
