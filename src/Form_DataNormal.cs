@@ -118,7 +118,9 @@ namespace QuaveZa
 
         private void button_print_graph_Click(object sender, EventArgs e)
         {
-            Class_PerBlockAllData blocks = new Class_PerBlockAllData(AllData.DataInfomation) { AllData };
+            // One graph for each series.
+            Class_PerBlockAllData blocks = new Class_PerBlockAllData(AllData.DataInfomation);
+            foreach (Class_Data data in AllData) blocks.Add(data);
             new Form_PrintPerBlockDataGraph(blocks).ShowDialog();
         }
 

@@ -59,7 +59,7 @@ namespace QuaveZa
         private void List_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0) return;
-            switch (Form_PrintOutIndexSelect.GetPrintOutIndexSelect(e.RowIndex))
+            switch (Form_PrintOutIndexSelect.GetPrintOutIndexSelect(e.RowIndex + 1))
             {
                 case Enum_PrintOutIndexSelect.Start:
                     StartIndex = e.RowIndex;

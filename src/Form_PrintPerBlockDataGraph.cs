@@ -40,8 +40,7 @@ namespace QuaveZa
             public BlockItem(Class_AllData block) { Block = block; }
             public override string ToString()
             {
-                string name = Block.DataInfomation.RecognitionName;
-                return string.IsNullOrEmpty(name) ? Block.DataInfomation.Title : name;
+                return Block[0].DataInfomation.ValueUnitTitle;
             }
         }
 
