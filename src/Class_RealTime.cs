@@ -40,9 +40,9 @@ namespace QuaveZa
             RealPanel.button_RealEnd.Click += (sender, e) => RealEnd();
             form.Controls.Add(RealPanel);
             form.BeforeFormClosing += RealForm_BeforeFormClosing;
+            form.Show();
             form.ButtonEnabled = false;
             form.ZoomEnabled = false;
-            form.Show();
 
             RealTimer = new Timer { Interval = Math.Max(1, interval.msec) };
             RealTimer.Tick += RealTimer_Tick;

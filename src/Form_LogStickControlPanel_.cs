@@ -251,6 +251,7 @@ namespace QuaveZa
 
         public override void BeforeClose()
         {
+            Class_RealTime.RealEnd();
             CommunicationQueue.Reset();
         }
 
