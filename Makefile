@@ -14,4 +14,9 @@ test: build
 run: build
 	LD_PRELOAD=$(CURDIR)/$(SHIM) mono bin/Debug/net48/QuaveZa.exe
 
-.PHONY: build test run
+# The inspection build: the same sources under an assembly name holding 検査.
+run-inspection: $(SHIM)
+	dotnet build QuaveZa.csproj -p:AssemblyName=QuaveZa検査 -p:BaseIntermediateOutputPath=obj/inspection/ -o bin/inspection
+	LD_PRELOAD=$(CURDIR)/$(SHIM) mono bin/inspection/QuaveZa検査.exe
+
+.PHONY: build test run run-inspection

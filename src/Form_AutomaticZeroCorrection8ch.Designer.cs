@@ -29,6 +29,7 @@ namespace QuaveZa
         private void InitializeComponent()
         {
             this.button_cancel = new System.Windows.Forms.Button();
+            this.button_set = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
             this.buttonALL = new System.Windows.Forms.Button();
             this.button8 = new System.Windows.Forms.Button();
@@ -66,6 +67,16 @@ namespace QuaveZa
             this.button_cancel.Text = "閉じる";
             this.button_cancel.UseVisualStyleBackColor = true;
             this.button_cancel.Click += new System.EventHandler(this.button_cancel_Click);
+            // 
+            // button_set
+            // 
+            this.button_set.Location = new System.Drawing.Point(523, 168);
+            this.button_set.Name = "button_set";
+            this.button_set.Size = new System.Drawing.Size(106, 29);
+            this.button_set.TabIndex = 2;
+            this.button_set.Text = "設定";
+            this.button_set.UseVisualStyleBackColor = true;
+            this.button_set.Click += new System.EventHandler(this.button_set_Click);
             // 
             // button1
             // 
@@ -343,6 +354,7 @@ namespace QuaveZa
             this.Controls.Add(this.label_t_ramge);
             this.Controls.Add(this.buttonALL);
             this.Controls.Add(this.button_cancel);
+            this.Controls.Add(this.button_set);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "Form_AutomaticZeroCorrection8ch";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -358,6 +370,7 @@ namespace QuaveZa
         #endregion
 
         private System.Windows.Forms.Button button_cancel;
+        private System.Windows.Forms.Button button_set;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Button buttonALL;
         private System.Windows.Forms.Button button8;

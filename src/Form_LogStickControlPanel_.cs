@@ -109,7 +109,8 @@ namespace QuaveZa
         private void button_RecStart_Click(object sender, EventArgs e)
         {
             if (!LogStickModule.DownloadOK && !Confirm("ダウンロードしていないデータがあります。\r\n記録を開始するとデータは消去されます。よろしいですか？")) return;
-            Form_RecStart.ShowForm();
+            if (Class_AppStatus.InspectionMode) Form_RecStartInspection.ShowForm();
+            else Form_RecStart.ShowForm();
         }
 
         /// <summary>ACL100-CTH: one channel starts with the device's name and interval.</summary>

@@ -208,6 +208,7 @@ namespace DeviceStandIn
         int PanId = 0x1234;
         bool WLRegistered = true;
         int MeasureMode = 0;
+        readonly int[] ZeroLevel = Enumerable.Repeat(0x8000, 8).ToArray();
         readonly Dictionary<string, string> Stored = new Dictionary<string, string>();
 
         public LoggerDevice(string model, string version, bool pdf, int records, int interval_sec, bool recording)
@@ -372,7 +373,10 @@ namespace DeviceStandIn
                 case "57": WLRegistered = false; return "57";
                 case "7E": MeasureMode = Convert.ToInt32(arg, 16); return "7E";
                 case "7F": return "7F " + MeasureMode;
-                case "80": return "80";
+                case "80":
+                    // Zero-level correction: the channel's present ACM reading becomes its zero.
+                    ZeroLevel[Convert.ToInt32(arg, 16) - 1] = ACM + Convert.ToInt32(arg, 16) - 1;
+                    return "80";
             }
             int number;
             if (!int.TryParse(code, NumberStyles.HexNumber, null, out number)) return "ERR";
@@ -389,7 +393,7 @@ namespace DeviceStandIn
                 }
                 return code + " " + (Stored.ContainsKey(key) ? Stored[key] : "03E80000");
             }
-            if (ACL100 && number >= 0x82 && number <= 0x88) return code + " 8000";
+            if (ACL100 && number >= 0x82 && number <= 0x88) return code + " " + Hex(ZeroLevel[Convert.ToInt32(arg, 16) - 1], 4);
             return "ERR";
         }
     }
