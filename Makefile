@@ -8,8 +8,9 @@ build: $(SHIM)
 $(SHIM): stubs/DeviceStandIn/ptyshim.c
 	gcc -shared -fPIC -o $@ $< -ldl
 
+# The tests keep their settings file under tests/bin, away from the user's.
 test: build
-	xvfb-run -a env LD_PRELOAD=$(CURDIR)/$(SHIM) mono $(XUNIT) tests/bin/Debug/net48/QuaveZa.Tests.dll -noappdomain
+	xvfb-run -a env LD_PRELOAD=$(CURDIR)/$(SHIM) XDG_CONFIG_HOME=$(CURDIR)/tests/bin/config mono $(XUNIT) tests/bin/Debug/net48/QuaveZa.Tests.dll -noappdomain
 
 run: build
 	LD_PRELOAD=$(CURDIR)/$(SHIM) mono bin/Debug/net48/QuaveZa.exe

@@ -56,9 +56,9 @@ namespace QuaveZa
 
 
             // Channel is placed last in the query. The result is an empty string when there is no
-            // network or the request fails.
+            // network or the request fails. QUAVEZA_SAKURA_URL replaces the service's address.
             return Class_Network.GetHTML(
-                "https://api.sakura.io/datastore/v1/channels" +
+                (Environment.GetEnvironmentVariable("QUAVEZA_SAKURA_URL") ?? "https://api.sakura.io") + "/datastore/v1/channels" +
                 s1 + s2 + s3 + s5 + s4,
                 Encoding.GetEncoding("shift_jis")
                 );

@@ -649,13 +649,17 @@ namespace QuaveZa
                         //チャンネルを取得
                         int ch = Class_sakura_io.ExtractChannelFromBlock(rows[i]);
 
-                        // Only a channel 64 row with at least 16 hex characters selects the
-                        // CL500TH module; channel 80 rows and shorter values are passed over, and
-                        // the first match wins.
+                        // A channel 64 row with at least 16 hex characters selects the CL500TH
+                        // module and a channel 80 row the ACL30CTH wireless master; shorter values
+                        // are passed over, and the first match wins.
                         if (ch >= 0 && ch == 64)
                         {
                             //CL500THモジュールを生成する
                             return new Class_CL500THCloudModule();
+                        }
+                        if (ch == 80)
+                        {
+                            return new Class_ACL30CTHCloudModule();
                         }
                     }
                 }
