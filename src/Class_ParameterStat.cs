@@ -60,21 +60,17 @@ namespace QuaveZa
         {
             get
             {
-                string text;
                 switch (value_)
                 {
-                    case StandBy: text = "記録待機"; break;
-                    case Stop: text = "停止中"; break;
-                    case Recording_: text = "記録中"; break;
-                    case Reservation_: text = "記録予約中"; break;
-                    case Halt: text = "強制停止"; break;
-                    case Finished: text = "記録終了"; break;
-                    case MemoryError: text = "メモリエラー"; break;
-                    default: text = "未接続"; break;
+                    case StandBy: return "記録待機";
+                    case Stop: return "停止中";
+                    case Recording_: return "記録中";
+                    case Reservation_: return "記録予約中";
+                    case Halt: return "強制停止";
+                    case Finished: return "記録終了";
+                    case MemoryError: return "メモリエラー";
+                    default: return "未接続";
                 }
-                if (BatteryErrorStopFlag) text += " (電池異常停止)";
-                else if (LowVoltage) text += " (電池電圧低下)";
-                return text;
             }
         }
 
@@ -83,7 +79,6 @@ namespace QuaveZa
         {
             get
             {
-                if (BatteryErrorStopFlag || LowVoltage) return Color.Red;
                 switch (value_)
                 {
                     case Recording_: return Color.Blue;

@@ -64,15 +64,16 @@ namespace QuaveZa.Tests
         }
 
         [Fact]
-        public void Device_status_has_its_text_and_keeps_the_battery_flags()
+        public void Device_status_has_its_text_and_reads_as_not_connected_until_the_device_names_itself()
         {
-            Class_ParameterStat stat = Class_ParameterStat.Recording_;
-            Assert.Equal("記録中", stat.StarInfo);
-            Assert.Equal(3, (int)stat);
-            stat.LowVoltage = true;
-            Assert.Contains("電池電圧低下", stat.StarInfo);
+            Class_ParameterStat stat = Class_ParameterStat.Halt;
+            Assert.Equal("強制停止", stat.StarInfo);
             Assert.Equal(System.Drawing.Color.Red, stat.StatForeColor);
-            Assert.Equal("未接続", new Class_LogStickParameter { Status_ = Class_ParameterStat.Recording_ }.Status_.StarInfo);
+            Assert.Equal(3, (int)(Class_ParameterStat)Class_ParameterStat.Recording_);
+            var logger = new Class_LogStickParameter { Status_ = Class_ParameterStat.Recording_ };
+            Assert.Equal("未接続", logger.Status_.StarInfo);
+            logger.RegisteredFlag = true;
+            Assert.Equal("記録中", logger.Status_.StarInfo);
         }
     }
 }
