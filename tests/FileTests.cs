@@ -82,6 +82,19 @@ namespace QuaveZa.Tests
         }
 
         [Fact]
+        public void An_8ch_logger_file_opens_in_the_8ch_data_window()
+        {
+            string units = string.Join(",", Enumerable.Range(1, 8).Select(ch => "CH" + ch + " 電流(uA)")) + ",温度(℃),湿度(%RH)";
+            string path = Write("acl100.csv", Block("BELRILIX･MS 8ch ACM 温湿度ﾛｶﾞｰ", "EIGHT", units,
+                "1,2024/03/05 14:00:00,1.0,2.0,3.0,4.0,5.0,6.0,7.0,8.0,25.00,50.00"));
+            Assert.True(logger_panel.FileOpen(path, Class_FileCSV.GetFileData(path)));
+            var form = Application.OpenForms.OfType<Form_Data8chACMTH>().Single();
+            Assert.Equal(10, form.AllData.Count);
+            Assert.Equal(8.0m, form.AllData[7][0].DataValue);
+            Assert.Equal(50.00m, form.AllData[9][0].DataValue);
+        }
+
+        [Fact]
         public void A_master_file_opens_its_slave_blocks_in_the_per_unit_window()
         {
             const string slave = "BELRILIX･MS ﾛｶﾞｰ 無線 子機 (ACM 温湿度)";
