@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace QuaveZa
@@ -47,9 +46,6 @@ namespace QuaveZa
         }
 
         private static readonly Interface_ControlModule[] FileModules = NewModules();
-
-        /// <summary>The serial ports seen at the last search; null searches again.</summary>
-        private string PortNames = null;
 
         public Form_LogStickControlPanel_()
         {
@@ -219,12 +215,7 @@ namespace QuaveZa
         /// </summary>
         public override bool ConectCheck()
         {
-            if (Form_Main.StateActive != EnumStateActive.Standby_ || Class_CommunicationUnit.PortIsOpen) return false;
-            List<Class_FT232R_Status> ports = Class_FT232R_Status.GetPortList();
-            string names = string.Join(",", ports.Select(p => (string)p.PortNumber));
-            if (names == PortNames) return false;
-            PortNames = names;
-            foreach (Class_FT232R_Status fs in ports)
+            foreach (Class_FT232R_Status fs in PortsToSearch())
             {
                 foreach (Interface_ControlModule module in NewModules())
                 {
@@ -243,10 +234,8 @@ namespace QuaveZa
         {
             if (LogStickModule == null) return;
             if (!LogStickModule.DetachCheck() && Class_CommunicationUnit.PortIsOpen) return;
-            Class_CommunicationUnit.PortClose();
             LogStickModule = null;
-            PortNames = null;
-            Form_Main.SetStateActive(EnumStateActive.Standby_);
+            Disconnected();
             Disp();
         }
 
