@@ -25,13 +25,6 @@ namespace QuaveZa.Tests
             return module;
         }
 
-        static void Run(Action<ComminicationCompletedEventHandler> request)
-        {
-            bool done = false;
-            request((sender, e) => done = true);
-            Assert.True(StandIn.Wait(() => done, 30000), "the request did not complete");
-        }
-
         [Fact]
         public void A_module_finds_its_logger_and_notices_the_unplug()
         {
@@ -80,13 +73,13 @@ namespace QuaveZa.Tests
             using (var device = new StandIn(3, "CL500-TH", "--records 5 --recording"))
             {
                 var module = Connect<Class_CL500THModule>(device);
-                Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
+                StandIn.Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
                 Assert.Equal("記録中", StandIn.InfoValue(module.Infomation, "動作状態"));
             }
             using (var device = new StandIn(3, "ACL10-aCTH", "--records 5"))
             {
                 var module = Connect<Class_ACL10CTHModule>(device);
-                Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
+                StandIn.Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
                 Assert.Equal("停止中", StandIn.InfoValue(module.Infomation, "動作状態"));
             }
         }
@@ -97,8 +90,8 @@ namespace QuaveZa.Tests
             using (var device = new StandIn(3, "CL500-TH", "--records 150"))
             {
                 var module = Connect<Class_CL500THModule>(device);
-                Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
-                Run(h => module.AddQueue_DownLoad(h));
+                StandIn.Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
+                StandIn.Run(h => module.AddQueue_DownLoad(h));
                 var data = module.LogStickParameter.DownLoadData;
                 Assert.Equal(150, data[0].DataCount);
                 Assert.Equal(module.LogStickParameter.RecCondition.RecStartDateTime, data[0][0].DateTime_);
@@ -111,8 +104,8 @@ namespace QuaveZa.Tests
             using (var device = new StandIn(3, "ACL10-aCTH", "--records 3"))
             {
                 var module = Connect<Class_ACL10CTHModule>(device);
-                Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
-                Run(h => module.AddQueue_DownLoad(h));
+                StandIn.Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
+                StandIn.Run(h => module.AddQueue_DownLoad(h));
                 var data = module.LogStickParameter.DownLoadData;
                 Assert.Equal(3, data[1].DataCount);
                 Assert.Equal(25.2m, data[1][2].DataValue);

@@ -8,20 +8,12 @@ namespace QuaveZa.Tests
     {
         StandIn device;
 
-        static void Run(Action<ComminicationCompletedEventHandler> request)
-        {
-            bool done = false, normal = false;
-            request((sender, e) => { done = true; normal = e.AllCommunicationParameter.CompletedNormally; });
-            Assert.True(StandIn.Wait(() => done, 60000), "the request did not complete");
-            Assert.True(normal, "the request failed");
-        }
-
         T Connect<T>(string model, string options = "") where T : Interface_ControlModule, new()
         {
             device = device ?? new StandIn(9, model, options);
             var module = new T();
             Assert.True(module.ConectCheck(Class_FT232R_Status.GetPortList().Find(p => (string)p.PortNumber == device.Port), false));
-            Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
+            StandIn.Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
             return module;
         }
 
@@ -41,9 +33,9 @@ namespace QuaveZa.Tests
             p.CorrectionValue.TEMP.CV_Intercept = -0.5;
             p.CloudUploadMode = Enum_CloudUploadMode.Off;
             p.CountOfInternalBattery = 1234;
-            Run(h => module.AddQueue_SetCorrectionValue(p, h));
-            Run(h => module.AddQueue_SetCloudMode(p, h));
-            Run(h => module.AddQueue_SetBatteryCount(p, h));
+            StandIn.Run(h => module.AddQueue_SetCorrectionValue(p, h));
+            StandIn.Run(h => module.AddQueue_SetCloudMode(p, h));
+            StandIn.Run(h => module.AddQueue_SetBatteryCount(p, h));
             module = Connect<Class_CL500THModule>("CL500-TH");
             Assert.Equal(1.1, module.LogStickParameter.CorrectionValue.TEMP.CV_Slope, 3);
             Assert.Equal(-0.5, module.LogStickParameter.CorrectionValue.TEMP.CV_Intercept, 3);
@@ -57,12 +49,12 @@ namespace QuaveZa.Tests
             var module = Connect<Class_ACL100CTHModule>("ACL100-CTH");
             var p = module.GetNewParameter();
             p.CorrectionValue8ch.ACM(2).ACM3.CV_Slope = 0.9;
-            Run(h => module.AddQueue_SetCorrectionValue(p, h));
+            StandIn.Run(h => module.AddQueue_SetCorrectionValue(p, h));
             device.Send("acm 33000");
-            Run(h => module.AddQueue_AutomaticZeroCorrection(4, h));
+            StandIn.Run(h => module.AddQueue_AutomaticZeroCorrection(4, h));
             // The zero level the device measured is read back for that channel.
             Assert.Equal(33004, module.LogStickParameter.CorrectionValue8ch.ACM_Zero(4).ACM1);
-            Run(h => module.AddQueue_AutomaticZeroCorrection(-1, h));
+            StandIn.Run(h => module.AddQueue_AutomaticZeroCorrection(-1, h));
             Assert.Equal(2, device.Count("80 05"));
             Assert.Equal(1, device.Count("80 08"));
             module = Connect<Class_ACL100CTHModule>("ACL100-CTH");
@@ -74,7 +66,7 @@ namespace QuaveZa.Tests
         {
             Class_LogStickSetting.FahrenheitEnabled = true;
             var module = Connect<Class_CL500THModule>("CL500-TH", "--records 3");
-            Run(h => module.AddQueue_DownLoad(h));
+            StandIn.Run(h => module.AddQueue_DownLoad(h));
             Form_Progress.EndProgress();
             var data = module.LogStickParameter.DownLoadData;
             Assert.Equal("°F", data[0].DataInfomation.ValueUnit);

@@ -22,17 +22,9 @@ namespace QuaveZa.Tests
 
         static Interface_ControlModule Module { get { return Form_LogStickControlPanel_.LogStickModule; } }
 
-        static void Run(Action<ComminicationCompletedEventHandler> request)
-        {
-            bool done = false, normal = false;
-            request((sender, e) => { done = true; normal = e.AllCommunicationParameter.CompletedNormally; });
-            Assert.True(StandIn.Wait(() => done, 60000), "the request did not complete");
-            Assert.True(normal, "the request failed");
-        }
-
         static void Reread()
         {
-            Run(h => Module.AddQueue_GetInfomation(h, Enum_Priority.High));
+            StandIn.Run(h => Module.AddQueue_GetInfomation(h, Enum_Priority.High));
         }
 
         public void Dispose()
@@ -52,14 +44,14 @@ namespace QuaveZa.Tests
             p.RecognitionName = "ｱｲ12";
             p.RecCondition.Interval.Value_ = 10;
             p.RecCondition.Interval.Unit_ = Class_DateTimeUnit.Minute;
-            Run(h => Module.AddQueue_RecStart(p, h));
+            StandIn.Run(h => Module.AddQueue_RecStart(p, h));
             Module.LogStickParameter.RecognitionName = "";
             Reread();
             Assert.Equal("記録中", Module.LogStickParameter.Status_.StarInfo);
             Assert.Equal("ｱｲ12", (string)Module.LogStickParameter.RecognitionName);
             Assert.Equal(10, Module.LogStickParameter.RecCondition.Interval.Value_);
             Assert.Equal(Class_DateTimeUnit.Minute, (int)Module.LogStickParameter.RecCondition.Interval.Unit_);
-            Run(h => Module.AddQueue_RecStop(h));
+            StandIn.Run(h => Module.AddQueue_RecStop(h));
             Reread();
             Assert.Equal("停止中", Module.LogStickParameter.Status_.StarInfo);
         }
@@ -73,7 +65,7 @@ namespace QuaveZa.Tests
             p.ReservedInterval.Value_ = 2;
             p.ReservedInterval.Unit_ = Class_DateTimeUnit.Minute;
             p.RecCondition.Interval.SetValue(p.ReservedInterval);
-            Run(h => Module.AddQueue_ReserveStart(p, h));
+            StandIn.Run(h => Module.AddQueue_ReserveStart(p, h));
             Reread();
             DateTime reserved = Module.LogStickParameter.ReservedDateTime;
             Assert.Equal(p.ReservedDateTime.ToString("dd HH:mm"), reserved.ToString("dd HH:mm"));
@@ -87,9 +79,9 @@ namespace QuaveZa.Tests
             Connect("ACL10-aCTH");
             var p = Module.GetNewParameter();
             p.ClockDateTime = new DateTime(2025, 1, 2, 3, 4, 5);
-            Run(h => Module.AddQueue_SetClock(p, h));
+            StandIn.Run(h => Module.AddQueue_SetClock(p, h));
             p.RecMode = Enum_RecMode.OneTime;
-            Run(h => Module.AddQueue_SetRecMode(p, h));
+            StandIn.Run(h => Module.AddQueue_SetRecMode(p, h));
             Module.LogStickParameter.RecMode = Enum_RecMode.Loop;
             Reread();
             Assert.InRange((Module.LogStickParameter.ClockDateTime - p.ClockDateTime).TotalSeconds, 0, 10);
@@ -103,7 +95,7 @@ namespace QuaveZa.Tests
             var p = Module.GetNewParameter();
             p.RecCondition.Interval.Value_ = 1;
             p.RecCondition.Interval.Unit_ = Class_DateTimeUnit.Minute;
-            Run(h => Module.AddQueue_RecStart(p, h, 2));
+            StandIn.Run(h => Module.AddQueue_RecStart(p, h, 2));
             Assert.Equal(1, device.Count("11 010103"));
             Reread();
             Assert.Equal("記録中", Module.LogStickParameter.Status_.StarInfo);
@@ -116,8 +108,8 @@ namespace QuaveZa.Tests
             Assert.True(Module.WirelessFunction);
             var p = Module.GetNewParameter();
             p.PAN_ID = 0x0ABC;
-            Run(h => Module.AddQueue_SetPANID(p, h));
-            Run(h => Module.AddQueue_WLClearRegistration(h));
+            StandIn.Run(h => Module.AddQueue_SetPANID(p, h));
+            StandIn.Run(h => Module.AddQueue_WLClearRegistration(h));
             Reread();
             Assert.Equal(0x0ABC, Module.LogStickParameter.PAN_ID);
             Assert.False(Module.LogStickParameter.WLRegistered);
@@ -146,7 +138,7 @@ namespace QuaveZa.Tests
             Connect("CL500-TH", "--records 60100");
             Assert.Equal(1, Module.LogStickParameter.RecCondition.LoopCount);
             Assert.Equal(100, Module.LogStickParameter.RecCondition.EndPoint);
-            Run(h => Module.AddQueue_DownLoad(h));
+            StandIn.Run(h => Module.AddQueue_DownLoad(h));
             var data = Module.LogStickParameter.DownLoadData[0];
             Assert.Equal(60000, data.DataCount);
             DateTime start = Module.LogStickParameter.RecCondition.RecStartDateTime;

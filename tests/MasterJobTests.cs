@@ -17,17 +17,9 @@ namespace QuaveZa.Tests
 
         static Class_ACL30CTHModule Module { get { return Form_WirelessMasterControlPanel_.LogStickModule; } }
 
-        static void Run(Action<ComminicationCompletedEventHandler> request)
-        {
-            bool done = false, normal = false;
-            request((sender, e) => { done = true; normal = e.AllCommunicationParameter.CompletedNormally; });
-            Assert.True(StandIn.Wait(() => done, 60000), "the request did not complete");
-            Assert.True(normal, "the request failed");
-        }
-
         static void Reread()
         {
-            Run(h => Module.AddQueue_GetInfomation(h, Enum_Priority.High));
+            StandIn.Run(h => Module.AddQueue_GetInfomation(h, Enum_Priority.High));
         }
 
         public void Dispose()
@@ -46,14 +38,14 @@ namespace QuaveZa.Tests
             Assert.Equal(150, slave.RecCondition.RecPoint);
             Assert.True(Module.LogStickParameter.DawnloadDataExist);
 
-            Run(h => Module.AddQueue_DownLoad(1, h));
+            StandIn.Run(h => Module.AddQueue_DownLoad(1, h));
             var data = slave.DownLoadData;
             Assert.Equal(150, data[1].DataCount);
             Assert.Equal(slave.RecCondition.RecStartDateTime.AddMinutes(149), data[1][149].DateTime_);
             // Record n reads 25.0 + (n % 20) x 0.1 degC.
             Assert.Equal(25.5m, Math.Round(data[1][5].DataValue, 1));
 
-            Run(h => Module.AddQueue_AllCHDownLoad(h));
+            StandIn.Run(h => Module.AddQueue_AllCHDownLoad(h));
             var all = Module.LogStickParameter.GetPerBlockAllDownLoadDataData("ダウンロードデータ", "");
             Assert.Equal(150, all[0][1].DataCount);
             Assert.Equal(150, all[2][1].DataCount);
@@ -63,11 +55,11 @@ namespace QuaveZa.Tests
         [Fact]
         public void Deleting_one_registration_then_all()
         {
-            Run(h => Module.AddQueue_RegClear(0, h));
+            StandIn.Run(h => Module.AddQueue_RegClear(0, h));
             Reread();
             Assert.Equal(2, Module.LogStickParameter.GetNumberRegisteredSlaveCount());
             Assert.False(Module.LogStickParameter.SlaveRegistration[0]);
-            Run(h => Module.AddQueue_RegAllClear(h));
+            StandIn.Run(h => Module.AddQueue_RegAllClear(h));
             Reread();
             Assert.Equal(0, Module.LogStickParameter.GetNumberRegisteredSlaveCount());
         }
@@ -75,7 +67,7 @@ namespace QuaveZa.Tests
         [Fact]
         public void Clock_name_PAN_ID_and_cloud_time_are_set_and_initialise_resets_them()
         {
-            Run(h => Module.AddQueue_SetClock(h));
+            StandIn.Run(h => Module.AddQueue_SetClock(h));
             Assert.Single(device.Requests, r => r.StartsWith("SETTIME " + DateTime.Now.ToString("yyMMddHH")));
 
             var p = Module.GetNewParameter();
@@ -84,9 +76,9 @@ namespace QuaveZa.Tests
             p.SKREnabled = false;
             p.SKRUpHour = 13;
             p.SKRUpMinute = 45;
-            Run(h => Module.AddQueue_SetMASTERNAME(p, h));
-            Run(h => Module.AddQueue_SetPANID(p, h));
-            Run(h => Module.AddQueue_SetCloudMode(p, h));
+            StandIn.Run(h => Module.AddQueue_SetMASTERNAME(p, h));
+            StandIn.Run(h => Module.AddQueue_SetPANID(p, h));
+            StandIn.Run(h => Module.AddQueue_SetCloudMode(p, h));
             Reread();
             var m = Module.LogStickParameter;
             Assert.Equal("OFFICE", m.RecognitionName);
@@ -95,7 +87,7 @@ namespace QuaveZa.Tests
             Assert.Equal(13, m.SKRUpHour);
             Assert.Equal(45, m.SKRUpMinute);
 
-            Run(h => Module.AddQueue_InitAll(h));
+            StandIn.Run(h => Module.AddQueue_InitAll(h));
             Reread();
             Assert.Equal("MASTER", m.RecognitionName);
             Assert.Equal(0x1234, m.PAN_ID);

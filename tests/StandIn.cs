@@ -74,6 +74,15 @@ namespace QuaveZa.Tests
             return true;
         }
 
+        /// <summary>Queues a request with a completion handler and waits until it completes normally.</summary>
+        public static void Run(Action<ComminicationCompletedEventHandler> request)
+        {
+            bool done = false, normal = false;
+            request((sender, e) => { done = true; normal = e.AllCommunicationParameter.CompletedNormally; });
+            Assert.True(Wait(() => done, 60000), "the request did not complete");
+            Assert.True(normal, "the request failed");
+        }
+
         /// <summary>The value cell of the information row titled title.</summary>
         public static string InfoValue(Class_Infomation info, string title)
         {
