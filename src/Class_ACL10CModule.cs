@@ -634,7 +634,7 @@ namespace QuaveZa {
                     string Str1 = "";
                     // In the RecStop state the label is left blank and only the state text is
                     // shown.
-                    if (LogStickParameter.Status_ == Class_ParameterStat.Stop) {
+                    if (LogStickParameter.Status_ == Class_ParameterStat.StandBy) {
                         Str1 = "";
                     } else {
                         Str1 = "動作状態";

@@ -694,7 +694,7 @@ namespace QuaveZa
                 switch (LogStickParameter.Status_)
                 {
                     case Class_ParameterStat.Finished:
-                    case Class_ParameterStat.Stop:
+                    case Class_ParameterStat.StandBy:
                     case Class_ParameterStat.Recording_:
                         break;
                     default:
@@ -1019,7 +1019,7 @@ namespace QuaveZa
                     {
                         case Class_ParameterStat.Reservation_:
                         case Class_ParameterStat.Finished:
-                        case Class_ParameterStat.Stop:
+                        case Class_ParameterStat.StandBy:
                         case Class_ParameterStat.Recording_:
                             break;
 
@@ -1052,7 +1052,7 @@ namespace QuaveZa
                 {
                     case Class_ParameterStat.Reservation_:
                     case Class_ParameterStat.Finished:
-                    case Class_ParameterStat.Stop:
+                    case Class_ParameterStat.StandBy:
                     case Class_ParameterStat.Recording_:
                         break;
 

@@ -571,7 +571,7 @@ namespace QuaveZa
                 {
                     case Class_ParameterStat.Recording_:
                     case Class_ParameterStat.Halt:
-                    case Class_ParameterStat.Stop:
+                    case Class_ParameterStat.StandBy:
                     case Class_ParameterStat.Finished:
                         break;
                     default:
@@ -869,7 +869,7 @@ namespace QuaveZa
                     {
                         case Class_ParameterStat.Recording_:
                         case Class_ParameterStat.Halt:
-                        case Class_ParameterStat.Stop:
+                        case Class_ParameterStat.StandBy:
                         case Class_ParameterStat.Finished:
                             return null;
                     }
@@ -899,7 +899,7 @@ namespace QuaveZa
                 {
                     case Class_ParameterStat.Recording_:
                     case Class_ParameterStat.Halt:
-                    case Class_ParameterStat.Stop:
+                    case Class_ParameterStat.StandBy:
                     case Class_ParameterStat.Finished:
                         return null;
                 }

@@ -1428,7 +1428,7 @@ public class Class_ACL22C_Module : Interface_ControlModule
 		    // The reserved start time is hidden while recording, paused or force-stopped. It is
 		    // shown in every other state, including ReserveWait, where Infomation_RecCondition
 		    // hides its block instead.
-		    case Class_ParameterStat.Stop:   //＝2=>一時停止中
+		    case Class_ParameterStat.StandBy:   //＝2=>一時停止中
 		    // Force-stopped is hidden as well.
 		    case Class_ParameterStat.Halt: //＝3=>強制停止中
 			//----------------------
@@ -1468,7 +1468,7 @@ public class Class_ACL22C_Module : Interface_ControlModule
 		case Class_ParameterStat.Recording_:    //＝1=>記録開始中
 		// Uses the same hide rule as the reserved start time, so the two rows always appear or
 		// disappear together.
-		case Class_ParameterStat.Stop:   //＝2=>一時停止中
+		case Class_ParameterStat.StandBy:   //＝2=>一時停止中
 		// Force-stopped hides it too.
 		case Class_ParameterStat.Halt: //＝3=>強制停止中
 		    //----------------------

@@ -433,8 +433,6 @@ namespace QuaveZa
         /// <param name="Title">タイトル</param>
         public void Form_AllDownloadData_Show(string Title)
         {
-            // GetDataForm returns null when the model name differs from MODEL_NAME. In that case
-            // fd.Show() throws a NullReferenceException.
             Form_PerUnitData fd = GetDataForm(LogStickParameter.GetPerBlockAllDownLoadDataData(Title, GetMasterModelName()));
             fd.Show();
         }
@@ -446,9 +444,8 @@ namespace QuaveZa
         /// <returns></returns>
         public Form_PerUnitData GetDataForm(Class_PerBlockAllData all_data)
         {
-            // Only data tagged with the full MODEL_NAME is accepted, so sets built under
-            // MODEL_NAME_NO_LTE get no form.
-            if (all_data.DataInfomation.ModelNeme != MODEL_NAME)
+            // Data tagged with either model name (ModelNameCheck) is accepted.
+            if (!ModelNameCheck(all_data.DataInfomation.ModelNeme))
             {
                 return null;
             }

@@ -619,7 +619,6 @@ namespace QuaveZa
                 {
                     case Class_ParameterStat.StandBy:
                     case Class_ParameterStat.Recording_:
-                    case Class_ParameterStat.Stop:
                         break;
                     case Class_ParameterStat.Reservation_:
                         return null;
@@ -946,7 +945,6 @@ namespace QuaveZa
                     {
                         case Class_ParameterStat.StandBy:
                         case Class_ParameterStat.Recording_:
-                        case Class_ParameterStat.Stop:
                             return null;
                     }
                     var columns = new Class_InfomationCell("記録開始日時", Color.Empty, Color.Black, DataGridViewContentAlignment.MiddleRight);
@@ -971,7 +969,6 @@ namespace QuaveZa
                 {
                     case Class_ParameterStat.StandBy:
                     case Class_ParameterStat.Recording_:
-                    case Class_ParameterStat.Stop:
                         return null;
                 }
                 var columns = new Class_InfomationCell("記録間隔", Color.Empty, Color.Black, DataGridViewContentAlignment.MiddleRight);

@@ -627,7 +627,7 @@ namespace QuaveZa
                 switch (LogStickParameter.Status_)
                 {
                     case Class_ParameterStat.Recording_: //記録中
-                    case Class_ParameterStat.Stop:    //中断
+                    case Class_ParameterStat.StandBy:    //中断
                     case Class_ParameterStat.Finished: //記録終了
                         break;
                     // While a reservation is pending, this block is hidden and the reserved
@@ -920,7 +920,7 @@ namespace QuaveZa
                     switch (LogStickParameter.Status_)
                     {
                         case Class_ParameterStat.Recording_:
-                        case Class_ParameterStat.Stop:
+                        case Class_ParameterStat.StandBy:
                         case Class_ParameterStat.Finished:
                             return null;
                     }
@@ -946,7 +946,7 @@ namespace QuaveZa
                 switch (LogStickParameter.Status_)
                 {
                     case Class_ParameterStat.Recording_:
-                    case Class_ParameterStat.Stop:
+                    case Class_ParameterStat.StandBy:
                     case Class_ParameterStat.Finished:
                         return null;
                 }

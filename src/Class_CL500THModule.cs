@@ -1572,7 +1572,6 @@ namespace QuaveZa
                     //待機中及び停止中なら表示なし
                     if (
                         LogStickParameter.Status_ == Class_ParameterStat.StandBy ||
-                        LogStickParameter.Status_ == Class_ParameterStat.Stop ||
                         LogStickParameter.Status_ == Class_ParameterStat.Finished
                         )
                     {
@@ -1618,7 +1617,6 @@ namespace QuaveZa
                 //待機中及び停止中なら表示なし
                 if (
                     LogStickParameter.Status_ == Class_ParameterStat.StandBy ||
-                    LogStickParameter.Status_ == Class_ParameterStat.Stop ||
                     LogStickParameter.Status_ == Class_ParameterStat.Finished
                     )
                 {

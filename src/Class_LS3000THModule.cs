@@ -425,7 +425,6 @@ namespace QuaveZa
             switch (LogStickParameter.Status_)
             {
                 case Class_ParameterStat.StandBy:
-                case Class_ParameterStat.Stop:
                 case Class_ParameterStat.Halt:
                     break;
                 case Class_ParameterStat.Recording_:
@@ -601,7 +600,6 @@ namespace QuaveZa
                     switch (LogStickParameter.Status_)
                     {
                         case Class_ParameterStat.StandBy:
-                        case Class_ParameterStat.Stop:
                         case Class_ParameterStat.Halt:
                             return null;
                         case Class_ParameterStat.Recording_:
@@ -628,7 +626,6 @@ namespace QuaveZa
                 switch (LogStickParameter.Status_)
                 {
                     case Class_ParameterStat.StandBy:
-                    case Class_ParameterStat.Stop:
                     case Class_ParameterStat.Halt:
                         return null;
                     case Class_ParameterStat.Recording_:

@@ -10,10 +10,8 @@ namespace QuaveZa
     {
         /// <summary>未接続 (not connected, not registered or not read)</summary>
         public const int OFF = 0;
-        /// <summary>記録待機 (nothing recorded yet)</summary>
+        /// <summary>停止中 (not recording; command 42: REC bit 0)</summary>
         public const int StandBy = 1;
-        /// <summary>停止中 (command 42: REC bit 0)</summary>
-        public const int Stop = 2;
         /// <summary>記録中 (command 42: REC bit 1)</summary>
         public const int Recording_ = 3;
         /// <summary>記録予約中</summary>
@@ -26,14 +24,14 @@ namespace QuaveZa
         public const int MemoryError = 7;
 
         /// <summary>Set by the stop command 17.</summary>
-        public const int Rec = Stop;
+        public const int Rec = StandBy;
         /// <summary>Set by the start command 11 and the reserved-date command 14.</summary>
         public const int Data_ReservationOrTest = Recording_;
         /// <summary>Set by the reserved-interval command 16, the last of a reservation.</summary>
         public const int Data_AlarmReservation = Reservation_;
         public const int ACL100CTH_REC_START = Recording_;
         public const int ACL100CTH_SET_START = Reservation_;
-        public const int CL500TH_REC_STOP = Stop;
+        public const int CL500TH_REC_STOP = StandBy;
 
         private readonly int value_;
 
@@ -62,8 +60,7 @@ namespace QuaveZa
             {
                 switch (value_)
                 {
-                    case StandBy: return "記録待機";
-                    case Stop: return "停止中";
+                    case StandBy: return "停止中";
                     case Recording_: return "記録中";
                     case Reservation_: return "記録予約中";
                     case Halt: return "強制停止";

@@ -79,7 +79,7 @@ namespace QuaveZa
                 }
                 else
                 {  //RECビットが0の場合
-                    BaseParameter.Status_ = Class_ParameterStat.Stop;
+                    BaseParameter.Status_ = Class_ParameterStat.StandBy;
                 }
 
                 // HALTビットが１のときにここを避けていない

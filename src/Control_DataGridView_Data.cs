@@ -160,6 +160,7 @@ namespace QuaveZa
                 if ( value >= this.RowCount )
                 { return; }
 
+                this.ClearSelection();
                 this.Rows[value].Selected = true;
             }
         }

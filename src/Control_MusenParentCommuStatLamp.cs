@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Threading;
 
 namespace QuaveZa
 {
@@ -21,9 +20,9 @@ namespace QuaveZa
         }
         private void CommunicationModule_CommunicationStatusChange(object sender, EventArgs e)
         {
-            // The status is read when the change is seen and passed along, so each redraw uses the
-            // value current at queue time.
-            ThreadPool.QueueUserWorkItem(new WaitCallback(_Draw_), Class_CommunicationUnit.CommunicationStatus);
+            // The change is raised on the UI thread that owns the lamp (the port runs on its
+            // timer), so the lamp redraws there at once.
+            _Draw_(Class_CommunicationUnit.CommunicationStatus);
         }
         private void _Draw_(object state)
         {
@@ -37,8 +36,6 @@ namespace QuaveZa
             {
                 this.BackColor = Color.Black;
             }
-            // The wait runs on a pool thread after the colour is set.
-            Tools.Wait_ms(100);
         }
     }
 }

@@ -72,7 +72,7 @@ namespace QuaveZa
 
         private void button_set_Click(object sender, EventArgs e)
         {
-            Class_LogStickParameter LogStickParameter = new Class_LogStickParameter();
+            Class_LogStickParameter LogStickParameter = Form_LogStickControlPanel_.LogStickModule.LogStickParameter;
 
             MyControls = false;
             Form_LogStickControlPanel_.LogStickModule.AddQueue_SetCorrectionValue(LogStickParameter, new ComminicationCompletedEventHandler(RecStartEventHandler));

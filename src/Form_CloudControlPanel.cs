@@ -478,10 +478,12 @@ namespace QuaveZa
             listBox_CloudList.Items.Insert(n, newp);
             Class_LogStickSetting.CloudAllInfo.Insert(n, newp);
 
-            // The new selection is made before saving; with the same index, the selection
-            // handler's guard skips reloading.
+            // The new selection is made before saving. The guard is reset so the edited entry
+            // loads, and where the list raises no change for the same index it is loaded here.
+            SelectedCloudSettingIndex = -1;
             listBox_CloudList.SelectedIndex = n;
             Class_LogStickSetting.Save();
+            if (SelectedCloudSettingIndex == -1) ListBox_CloudList_SelectedIndexChanged(listBox_CloudList, EventArgs.Empty);
         }
 
         /// <summary>

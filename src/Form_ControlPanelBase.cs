@@ -6,6 +6,17 @@ namespace QuaveZa
 {
     public class Form_ControlPanelBase : Form
     {
+        /// <summary>The panel is the program's one view of the device: its close box hides it.</summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+            base.OnFormClosing(e);
+        }
+
         public virtual void BeforeClose()
         {
         }

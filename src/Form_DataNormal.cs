@@ -164,20 +164,21 @@ namespace QuaveZa
         {
             int index = comboBox_Series.SelectedIndex;
             if (index < 0) return;
+            Class_DataInfomation info = (BaseData ?? AllData)[index].DataInfomation;
+            string model = AllData.DataInfomation.ModelNeme;
+            Class_ConvertSetValue setting = Class_LogStickSetting.GetConvertSetValue(model)?.GetDeepCopy()
+                ?? new Class_ConvertSetValue { ModelName = model, MinimumDigit = info.MinimumDigit };
+            // The model's setting, shown and applied with the chosen series' own name and unit.
+            setting.BaseSetValue.Name = info.ValueName;
+            setting.BaseSetValue.Unit = info.ValueUnit;
+            Form_ConvertData.DataConvert(setting);
+            if (!Form_ConvertData.Accepted) return;
+            Class_LogStickSetting.SetConvertSetValue(setting);
+            Class_LogStickSetting.Save();
             if (BaseData == null)
             {
                 BaseData = new Class_AllData(AllData.DataInfomation);
                 foreach (Class_Data data in AllData) BaseData.Add(data.GetDeepCopy());
-            }
-            Class_DataInfomation info = BaseData[index].DataInfomation;
-            string model = AllData.DataInfomation.ModelNeme;
-            Class_ConvertSetValue setting = Class_LogStickSetting.GetConvertSetValue(model)
-                ?? new Class_ConvertSetValue { ModelName = model, MinimumDigit = info.MinimumDigit, BaseSetValue = { Name = info.ValueName, Unit = info.ValueUnit } };
-            // The setting the dialog leaves (changed or kept) is applied.
-            if (Form_ConvertData.DataConvert(setting))
-            {
-                Class_LogStickSetting.SetConvertSetValue(setting);
-                Class_LogStickSetting.Save();
             }
             setting.DataConvert(AllData[index], BaseData[index]);
             AllData.DataInfomation.CsvSaved = false;

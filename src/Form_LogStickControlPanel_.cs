@@ -74,13 +74,14 @@ namespace QuaveZa
             Interface_ControlModule module = LogStickModule;
             bool ready = module != null && OperationEnabled && Form_Main.StateActive == EnumStateActive.Active_;
             flowLayoutPanel_Buttons.Enabled = groupBox_Wireless.Enabled = ready;
+            button_CHRecStart.Visible = module is Class_ACL100CTHModule;
+            // Only the CL500-TH module queues an upload (command 4D).
+            button_Upload.Visible = module is Class_CL500THModule;
+            groupBox_Wireless.Visible = module != null && module.WirelessFunction;
             if (module == null) return;
             button_RecStart.Enabled = module.RecStartOK;
             button_DownLoad.Enabled = module.LogStickParameter.RecCondition.RecPoint > 0;
             button_RecMode.Enabled = module.RecModeEnabled;
-            button_CHRecStart.Visible = module is Class_ACL100CTHModule;
-            button_Upload.Visible = module.CloudFunction;
-            groupBox_Wireless.Visible = module.WirelessFunction;
             button_PANID.Enabled = module.LogStickParameter.PAN_ID_ChangeEnabled;
             button_WLClear.Enabled = module.LogStickParameter.WLRegistered;
         }
@@ -112,6 +113,7 @@ namespace QuaveZa
         /// <summary>ACL100-CTH: one channel starts with the device's name and interval.</summary>
         private void button_CHRecStart_Click(object sender, EventArgs e)
         {
+            if (!LogStickModule.DownloadOK && !Confirm("ダウンロードしていないデータがあります。\r\n記録を開始するとデータは消去されます。よろしいですか？")) return;
             int ch = Form_8chSelectCH.ShowForm();
             if (ch < 0) return;
             Class_LogStickParameter p = LogStickModule.GetNewParameter();

@@ -7,7 +7,7 @@ namespace QuaveZa
 {
 	/// <summary>
 	/// Dialog that picks the recording interval and starts real-time measurement; the main panel
-	/// stays locked from construction until FormClosed.
+	/// stays locked from construction until FormClosed, or until the measurement it started ends.
 	/// </summary>
 	public class Form_RealStart : Form
 	{
@@ -145,7 +145,7 @@ namespace QuaveZa
 
 		void Form_RealStart_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			Form_LogStickControlPanel_.OperationEnabled = true;
+			Form_LogStickControlPanel_.OperationEnabled = !Class_RealTime.RealNow;
 		}
 		
 		//This method is called by the Forms designer. Do not modify.
