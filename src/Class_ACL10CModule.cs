@@ -632,7 +632,7 @@ namespace QuaveZa {
             get {
                 try {
                     string Str1 = "";
-                    // In the RecStop state the label is left blank and only the state text is
+                    // In the StandBy (stopped) state the label is left blank and only the state text is
                     // shown.
                     if (LogStickParameter.Status_ == Class_ParameterStat.StandBy) {
                         Str1 = "";
@@ -677,8 +677,8 @@ namespace QuaveZa {
             get {
                 try {
                     if (!LogStickParameter.ReadFlag) return null;
-                    // The reserved start time is shown for every state except Stop, Rec and
-                    // RecEnd.
+                    // The reserved start time is shown for every state except StandBy, Recording_ and
+                    // Finished.
                     switch (LogStickParameter.Status_) {
                         case Class_ParameterStat.StandBy:
                         case Class_ParameterStat.Recording_:

@@ -1425,8 +1425,8 @@ public class Class_ACL22C_Module : Interface_ControlModule
 		{
 		    //----------------------
 		    case Class_ParameterStat.Recording_:    //＝1=>記録開始中
-		    // The reserved start time is hidden while recording, paused or force-stopped. It is
-		    // shown in every other state, including ReserveWait, where Infomation_RecCondition
+		    // The reserved start time is hidden while recording, stopped or force-stopped. It is
+		    // shown in every other state, including Reservation_, where Infomation_RecCondition
 		    // hides its block instead.
 		    case Class_ParameterStat.StandBy:   //＝2=>一時停止中
 		    // Force-stopped is hidden as well.

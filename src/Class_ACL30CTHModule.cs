@@ -292,7 +292,7 @@ namespace QuaveZa
             bool temp_fahrenheit_enabled = value_unit_titile[1].Contains("°F");
             string temp_value_unit = temp_fahrenheit_enabled ? "°F" : "℃";
             // The save mode comes from the base-station PDF flag, which ConectCheck sets. It
-            // produces either PDF output only or no file.
+            // produces either PDF or CSV output.
             d_info.FileSaveMode = LogStickParameter.HardInfomation.PDF_Save ? Enum_FileSaveMode.PDF : Enum_FileSaveMode.CSV;
             d_info.NumberTitle = "番号";
             d_info.DateAndTimeTitle = "日時";

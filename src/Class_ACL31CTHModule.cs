@@ -376,7 +376,7 @@ namespace QuaveZa
             paramete += CommandACL10CTH_33.GetCommand_(r_data);
             Class_CommunicationUnit.Start_Compulsion(paramete);
 
-            // A failed read still adds one row, marked Error, so the real-time series keeps a row
+            // A failed read still adds one row, marked Invalid, so the real-time series keeps a row
             // for every requested time.
             r_data.DataType = paramete.CompletedNormally ? ENUM_DataListRowType.Value : ENUM_DataListRowType.Invalid;
             ACL20CTHAddOneData(LogStickParameter.CorrectionValue, LogStickParameter.RealTimeData, r_data);

@@ -369,7 +369,7 @@ namespace QuaveZa
             Class_OneACL10CTHReadData r_data = new Class_OneACL10CTHReadData(); r_data.ReadDateTime = MeasurementTime;
             Class_AllCommunicationParameter pack = new Class_AllCommunicationParameter() + (Class_abstract_OneCommunicationUnit_ResHeaderFooter)CommandACL10CTH_31.GetCommand_(r_data) + (Class_abstract_OneCommunicationUnit_ResHeaderFooter)CommandACL10CTH_32.GetCommand_(r_data) + (Class_abstract_OneCommunicationUnit_ResHeaderFooter)CommandACL10CTH_33.GetCommand_(r_data);
 
-            // A failed exchange still adds a row marked ErrorData, so every measurement time gets
+            // A failed exchange still adds a row marked Invalid, so every measurement time gets
             // a row in the realtime series.
             Class_CommunicationUnit.Start_Compulsion(pack); r_data.DataType = pack.CompletedNormally ? ENUM_DataListRowType.Value : ENUM_DataListRowType.Invalid;
             ACL20CTHAddOneData(LogStickParameter.CorrectionValue, LogStickParameter.RealTimeData, r_data);

@@ -631,7 +631,7 @@ namespace QuaveZa
             Class_CommunicationUnit.Start_Compulsion(all_parameter);
 
             // When any of the three read commands fails, the row is still added, but it is marked
-            // Lost. It keeps whatever sensor values recdata holds.
+            // Invalid. It keeps whatever sensor values recdata holds.
             recdata.DataType = all_parameter.CompletedNormally ?
                 ENUM_DataListRowType.Value : ENUM_DataListRowType.Invalid;
 
@@ -1483,8 +1483,8 @@ namespace QuaveZa
                     string headerstr = "";
                     switch (LogStickParameter.Status_)
                     {
-                        // When the logger is empty and stopped, the header is blank, but the
-                        // status text is still shown.
+                        // When recording has finished, the header is blank, but the status text
+                        // is still shown.
                         case Class_ParameterStat.Finished:
                             headerstr = "";
                             break;
@@ -1569,7 +1569,7 @@ namespace QuaveZa
                         return null;
                     }
 
-                    //待機中及び停止中なら表示なし
+                    //停止中及び記録終了なら表示なし
                     if (
                         LogStickParameter.Status_ == Class_ParameterStat.StandBy ||
                         LogStickParameter.Status_ == Class_ParameterStat.Finished
@@ -1614,7 +1614,7 @@ namespace QuaveZa
                 {
                     return null;
                 }
-                //待機中及び停止中なら表示なし
+                //停止中及び記録終了なら表示なし
                 if (
                     LogStickParameter.Status_ == Class_ParameterStat.StandBy ||
                     LogStickParameter.Status_ == Class_ParameterStat.Finished

@@ -1031,9 +1031,9 @@ namespace QuaveZa
 
             try
             {
-                // The value axis is centred only for TH data; other types keep the current value
+                // The value axis is centred only on a value row; other rows keep the current value
                 // centre. An exception here is swallowed, so the time centring still applies.
-                if (GraphDrawUnit.AllGraphData.Currently.Get_Data(index_).DataType == ENUM_DataListRowType.Value) //温度データのとき
+                if (GraphDrawUnit.AllGraphData.Currently.Get_Data(index_).DataType == ENUM_DataListRowType.Value) //測定値のとき
                 {
                     GraphDrawUnit.BaseGraphRange.CenterPoint.Value_ = GraphDrawUnit.AllGraphData.Currently.GetCorrection_Data(index_).Value_;
                 }

@@ -54,7 +54,7 @@ namespace QuaveZa
         {
             get
             {
-                // Only CyclicRecord maps to "00". Every other RecMode value sends "01".
+                // Only Loop maps to "00". Every other RecMode value sends "01".
                 string mode = ( SetParameter.RecMode == Enum_RecMode.Loop ) ? "00" : "01";
                 // Example: cyclic recording gives "43 00\r".
                 return("43 " + mode + "\r") ;

@@ -645,7 +645,7 @@ namespace QuaveZa
                     //値を取得
                     string data_hex = Class_sakura_io.ExtractValueFromBlock(rows[i]);
 
-                    //16文字＝8バイト以上ある＝CL500-THの可能性がある
+                    //16文字＝8バイト以上ある＝CL500-THか無線親機の可能性がある
                     if (data_hex != "" && data_hex.Length >= 16)
                     {
                         //チャンネルを取得
