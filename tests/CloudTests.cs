@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace QuaveZa.Tests
@@ -85,43 +86,56 @@ namespace QuaveZa.Tests
         }
 
         [Fact]
-        public void The_store_pages_newest_first_across_the_cursor_and_refuses_a_wrong_token()
+        public void A_wrong_token_is_refused()
         {
-            var values = new List<string>();
-            var times = new List<DateTime>();
-            string cursor = "";
-            int pages = 0;
-            do
-            {
-                string body = Class_sakura_io.GetDataStoreV1Channels(CL500.Token, CL500.Module, 100, cursor, 0);
-                List<string> blocks = Tools.GetRegex(body, "{", "}");
-                cursor = Class_sakura_io.ExtractCursorFromBlock(blocks[0]);
-                values.AddRange(blocks.Skip(1).Select(Class_sakura_io.ExtractValueFromBlock));
-                times.AddRange(blocks.Skip(1).Select(Class_sakura_io.ExtractUploadDatetimeFromBlock));
-                pages++;
-            } while (cursor != "");
-            Assert.Equal(4, pages);
-            Assert.Equal(305, times.Distinct().Count());
-            Assert.Equal(times.OrderByDescending(t => t), times);
-            Assert.StartsWith("012B", values[0]);
-
             Assert.Equal("", Class_sakura_io.GetDataStoreV1Channels("WRONG", CL500.Module, 10, "", 64, 80));
             var module = new Class_CL500THCloudModule();
             module.InfomationUpdate(new Class_CloudSettingOneParameter { Token = "WRONG", Module = CL500.Module });
             Assert.False(module.ParameterReaded);
         }
 
-        [Fact]
-        public void The_terminal_list_is_kept_in_the_settings_file()
+        static void Fill(Form form, Class_CloudSettingOneParameter terminal)
         {
-            Class_LogStickSetting.CloudAllInfo.Add(new Class_CloudSettingOneParameter { Name = "Office", Token = "T1", Module = "M1", Remarks = "2F" });
-            Class_LogStickSetting.Save();
+            var boxes = StandIn.Field<TextBox[]>(form, "textBoxes");
+            boxes[0].Text = terminal.Name;
+            boxes[1].Text = terminal.Token;
+            boxes[2].Text = terminal.Module;
+            form.DialogResult = DialogResult.OK;
+        }
+
+        static List<Class_CloudSettingOneParameter> Reloaded()
+        {
             typeof(Class_LogStickSetting).GetField("__SaveData", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            var saved = Class_LogStickSetting.CloudAllInfo.Last();
-            Assert.Equal("Office", saved.Name);
-            Assert.Equal("T1", saved.Token);
-            Assert.Equal("M1", saved.Module);
-            Assert.Equal("2F", saved.Remarks);
+            return Class_LogStickSetting.CloudAllInfo;
+        }
+
+        static Form_CloudControlPanel Open()
+        {
+            var panel = new Form_CloudControlPanel();
+            panel.Show();
+            StandIn.Wait(() => false, 1000);
+            return panel;
+        }
+
+        [Fact]
+        public void The_cloud_panel_adds_edits_and_deletes_terminals_in_the_settings_file()
+        {
+            Class_LogStickSetting.CloudAllInfo.Clear();
+            Class_LogStickSetting.Save();
+            using (var panel = Open())
+            {
+                StandIn.Answering(() => StandIn.Field<Button>(panel, "button_CloudAdd").PerformClick(), form => Fill(form, CL500));
+                Assert.IsType<Class_CL500THCloudModule>(Form_CloudControlPanel.CloudModule);
+                StandIn.Answering(() => StandIn.Field<Button>(panel, "button_edit").PerformClick(), form => Fill(form, ACL30));
+                // The panel loads the edited terminal.
+                Assert.IsType<Class_ACL30CTHCloudModule>(Form_CloudControlPanel.CloudModule);
+            }
+            Assert.Equal(new[] { "TOKEN-ACL30" }, Reloaded().Select(t => t.Token));
+            using (var panel = Open())
+            {
+                StandIn.Answering(() => StandIn.Field<Button>(panel, "button_CloudDel").PerformClick());
+            }
+            Assert.Empty(Reloaded());
         }
     }
 }

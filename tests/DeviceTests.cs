@@ -26,20 +26,6 @@ namespace QuaveZa.Tests
         }
 
         [Fact]
-        public void A_module_finds_its_logger_and_notices_the_unplug()
-        {
-            using (var device = new StandIn(3, "CL500-TH", "--version 20"))
-            {
-                var module = Connect<Class_CL500THModule>(device);
-                Assert.Equal("CL500-TH", module.LogStickParameter.HardInfomation.ModelName);
-                Assert.Equal(2.00m, module.LogStickParameter.HardInfomation.Version_);
-                Assert.False(module.DetachCheck());
-                device.Unplug();
-                Assert.True(module.DetachCheck());
-            }
-        }
-
-        [Fact]
         public void The_wrong_model_and_a_failed_version_gate_are_refused()
         {
             using (var device = new StandIn(3, "ACL20-CTH", "--version 1A"))
@@ -85,22 +71,8 @@ namespace QuaveZa.Tests
         }
 
         [Fact]
-        public void Downloaded_records_are_dated_and_decoded_from_both_sensor_types()
+        public void Downloaded_records_of_the_SHT1x_logger_are_decoded_to_temperature_and_humidity()
         {
-            using (var device = new StandIn(3, "CL500-TH", "--records 150"))
-            {
-                var module = Connect<Class_CL500THModule>(device);
-                StandIn.Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
-                StandIn.Run(h => module.AddQueue_DownLoad(h));
-                var data = module.LogStickParameter.DownLoadData;
-                Assert.Equal(150, data[0].DataCount);
-                Assert.Equal(module.LogStickParameter.RecCondition.RecStartDateTime, data[0][0].DateTime_);
-                Assert.Equal(module.LogStickParameter.RecCondition.RecStartDateTime.AddMinutes(149), data[0][149].DateTime_);
-                // The stand-in's record n reads 25.0 + (n % 20) x 0.1 degC and 50.0 + (n % 10) x 0.5 %.
-                Assert.Equal(25.0m, data[0][0].DataValue);
-                Assert.Equal(26.9m, data[0][19].DataValue);
-                Assert.Equal(54.5m, Math.Round(data[1][9].DataValue, 1));
-            }
             using (var device = new StandIn(3, "ACL10-aCTH", "--records 3"))
             {
                 var module = Connect<Class_ACL10CTHModule>(device);

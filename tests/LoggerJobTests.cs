@@ -102,10 +102,11 @@ namespace QuaveZa.Tests
         }
 
         [Fact]
-        public void The_wireless_slave_takes_its_PAN_ID_and_leaves_its_master()
+        public void The_wireless_slave_takes_its_PAN_ID_while_stopped_and_leaves_its_master()
         {
             Connect("ACL31-CTH", "--version 12");
             Assert.True(Module.WirelessFunction);
+            Assert.True(Module.LogStickParameter.PAN_ID_ChangeEnabled);
             var p = Module.GetNewParameter();
             p.PAN_ID = 0x0ABC;
             StandIn.Run(h => Module.AddQueue_SetPANID(p, h));
@@ -113,6 +114,47 @@ namespace QuaveZa.Tests
             Reread();
             Assert.Equal(0x0ABC, Module.LogStickParameter.PAN_ID);
             Assert.False(Module.LogStickParameter.WLRegistered);
+            p.RecCondition.Interval.Value_ = 1;
+            p.RecCondition.Interval.Unit_ = Class_DateTimeUnit.Minute;
+            StandIn.Run(h => Module.AddQueue_RecStart(p, h));
+            Reread();
+            Assert.False(Module.LogStickParameter.PAN_ID_ChangeEnabled);
+        }
+
+        [Fact]
+        public void The_recognition_name_is_set_from_its_dialog_and_reads_back()
+        {
+            Connect("CL500-TH");
+            Form_RecoNameSetting.ShowForm();
+            var form = Application.OpenForms.OfType<Form_RecoNameSetting>().Single();
+            StandIn.Field<Control>(form, "textBox_RecoName").Text = "AB12";
+            StandIn.Answering(() =>
+            {
+                StandIn.Field<Button>(form, "button_set").PerformClick();
+                Assert.True(StandIn.Wait(() => form.IsDisposed, 20000));
+            });
+            Module.LogStickParameter.RecognitionName = "";
+            Reread();
+            Assert.Equal("AB12", (string)Module.LogStickParameter.RecognitionName);
+        }
+
+        [Fact]
+        public void Upload_now_is_offered_for_the_CL500_TH_and_reaches_it()
+        {
+            Connect("CL500-TH");
+            panel.Show();
+            panel.Disp();
+            var upload = StandIn.Field<Button>(panel, "button_Upload");
+            Assert.True(upload.Visible);
+            StandIn.Answering(() =>
+            {
+                upload.PerformClick();
+                // After the message the panel reads the device again.
+                Assert.True(StandIn.Wait(() => device.Requests.SkipWhile(r => !r.StartsWith("4D")).Count() > 1, 20000));
+            });
+            device.Unplug();
+            panel.DetachCheck();
+            Assert.False(upload.Visible);
         }
 
         [Fact]

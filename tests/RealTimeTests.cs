@@ -50,6 +50,18 @@ namespace QuaveZa.Tests
         }
 
         [Fact]
+        public void The_panel_stays_off_while_a_measurement_started_from_its_dialog_runs()
+        {
+            Form_RealStart.ShowForm();
+            var form = Application.OpenForms.OfType<Form_RealStart>().Single();
+            StandIn.Field<Button>(form, "button_start").PerformClick();
+            Assert.True(form.IsDisposed && Class_RealTime.RealNow);
+            Assert.False(Form_LogStickControlPanel_.OperationEnabled);
+            Class_RealTime.RealEnd();
+            Assert.True(Form_LogStickControlPanel_.OperationEnabled);
+        }
+
+        [Fact]
         public void Unplugging_the_device_ends_the_measurement()
         {
             Class_RealTime.RealStart(new Class_Interval(1, Class_DateTimeUnit.Second));

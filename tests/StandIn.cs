@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -81,6 +83,35 @@ namespace QuaveZa.Tests
             request((sender, e) => { done = true; normal = e.AllCommunicationParameter.CompletedNormally; });
             Assert.True(Wait(() => done, 60000), "the request did not complete");
             Assert.True(normal, "the request failed");
+        }
+
+        /// <summary>
+        /// Runs action while each modal window that opens is answered: a message box with its OK
+        /// or Yes button, any other window by answer.
+        /// </summary>
+        public static void Answering(Action action, Action<Form> answer = null)
+        {
+            var answered = new HashSet<Form>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    {
+                        if (!answered.Add(form)) continue;
+                        if (form.GetType().Name == "MessageBoxForm") form.Controls.OfType<Button>().First(b => b.Text == "OK" || b.Text == "Yes").PerformClick();
+                        else answer(form);
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        /// <summary>The control or value an object holds in its private field name.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>The value cell of the information row titled title.</summary>
