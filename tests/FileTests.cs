@@ -82,6 +82,58 @@ namespace QuaveZa.Tests
         }
 
         [Fact]
+        public void Next_and_previous_alarm_walk_through_the_alarm_rows()
+        {
+            string path = Write("alarms.csv", Block("CL500-TH", "ALARM", "温度(℃),湿度(%RH)", "1,2024/03/05 14:00:00,25.00,50.00",
+                "2,2024/03/05 14:10:00,31.50,50.00", "3,2024/03/05 14:20:00,26.00,50.00", "4,2024/03/05 14:30:00,32.00,50.00", "5,2024/03/05 14:40:00,27.00,50.00"));
+            Assert.True(logger_panel.FileOpen(path, Class_FileCSV.GetFileData(path)));
+            var form = Application.OpenForms.OfType<Form_DataNormal>().Single();
+            var list = StandIn.Field<Control_DataGridView_Data>(form, "control_DataGridView_Data1");
+            StandIn.Field<Button>(form, "button_alarm_next").PerformClick();
+            Assert.Equal(1, list.SelectedIndex);
+            StandIn.Field<Button>(form, "button_alarm_next").PerformClick();
+            Assert.Equal(3, list.SelectedIndex);
+            Assert.Single(list.SelectedRows);
+            StandIn.Field<Button>(form, "button_alarm_previous").PerformClick();
+            Assert.Equal(1, list.SelectedIndex);
+        }
+
+        [Fact]
+        public void A_second_series_converts_under_its_own_name_and_unit_and_Cancel_leaves_it()
+        {
+            // The model's setting was last made for its temperature series.
+            Class_LogStickSetting.SetConvertSetValue(new Class_ConvertSetValue("CL500-TH", new Class_OneConvertSetValue("温度", "℃", 100, 0), new Class_OneConvertSetValue("指数", "pt", 10, 0), true, -2));
+            string path = Write("two.csv", Block("CL500-TH", "CONV", "温度(℃),湿度(%RH)", "1,2024/03/05 14:00:00,25.00,50.00"));
+            Assert.True(logger_panel.FileOpen(path, Class_FileCSV.GetFileData(path)));
+            var form = Application.OpenForms.OfType<Form_DataNormal>().Single();
+            StandIn.Field<ComboBox>(form, "comboBox_Series").SelectedIndex = 1;
+            var convert = StandIn.Field<Button>(form, "button_Convert");
+            Class_Data humidity = form.AllData[1];
+            string before = null;
+            StandIn.Answering(convert.PerformClick, dialog =>
+            {
+                before = StandIn.Field<Label>(dialog, "label_Name_B").Text + StandIn.Field<Label>(dialog, "label_Unit_B").Text;
+                dialog.DialogResult = DialogResult.Cancel;
+            });
+            Assert.Equal("湿度%RH", before);
+            Assert.Equal("湿度", humidity.DataInfomation.ValueName);
+            Assert.Equal(50.00m, humidity[0].DataValue);
+
+            StandIn.Answering(convert.PerformClick, dialog => StandIn.Field<Button>(dialog, "button_OK").PerformClick());
+            Assert.Equal("指数", humidity.DataInfomation.ValueName);
+            Assert.Equal(5m, humidity[0].DataValue);
+
+            StandIn.Answering(convert.PerformClick, dialog =>
+            {
+                StandIn.Field<CheckBox>(dialog, "checkBox_Enabled").Checked = false;
+                StandIn.Field<Button>(dialog, "button_OK").PerformClick();
+            });
+            Assert.Equal("湿度(%RH)", humidity.DataInfomation.ValueName + "(" + humidity.DataInfomation.ValueUnit + ")");
+            Assert.Equal(50.00m, humidity[0].DataValue);
+            form.AllData.CsvSaved = true;
+        }
+
+        [Fact]
         public void An_8ch_logger_file_opens_in_the_8ch_data_window()
         {
             string units = string.Join(",", Enumerable.Range(1, 8).Select(ch => "CH" + ch + " 電流(uA)")) + ",温度(℃),湿度(%RH)";

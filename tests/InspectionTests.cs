@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace QuaveZa.Tests
@@ -17,11 +19,26 @@ namespace QuaveZa.Tests
             return module;
         }
 
+        /// <summary>Connects through the logger panel, as the inspection dialogs take the panel's module.</summary>
+        Interface_ControlModule ConnectPanel(string model, string options = "")
+        {
+            device = new StandIn(9, model, options);
+            Assert.True(panel.ConectCheck());
+            Assert.True(StandIn.Wait(() => Form_LogStickControlPanel_.LogStickModule.LogStickParameter.ReadFlag, 20000));
+            return Form_LogStickControlPanel_.LogStickModule;
+        }
+
+        readonly Form_LogStickControlPanel_ panel = new Form_LogStickControlPanel_();
+
         public void Dispose()
         {
+            device?.Unplug();
+            panel.DetachCheck();
+            panel.Dispose();
             Class_CommunicationUnit.PortClose();
             device?.Unplug();
             Class_LogStickSetting.FahrenheitEnabled = false;
+            Class_LogStickSetting.Save();
         }
 
         [Fact]
@@ -44,12 +61,13 @@ namespace QuaveZa.Tests
         }
 
         [Fact]
-        public void The_8ch_logger_takes_its_channel_corrections_and_zero_levels()
+        public void The_8ch_logger_takes_its_zero_levels_and_the_zero_correction_Set_keeps_its_corrections()
         {
-            var module = Connect<Class_ACL100CTHModule>("ACL100-CTH");
+            var module = ConnectPanel("ACL100-CTH");
             var p = module.GetNewParameter();
             p.CorrectionValue8ch.ACM(2).ACM3.CV_Slope = 0.9;
             StandIn.Run(h => module.AddQueue_SetCorrectionValue(p, h));
+            StandIn.Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
             device.Send("acm 33000");
             StandIn.Run(h => module.AddQueue_AutomaticZeroCorrection(4, h));
             // The zero level the device measured is read back for that channel.
@@ -57,14 +75,45 @@ namespace QuaveZa.Tests
             StandIn.Run(h => module.AddQueue_AutomaticZeroCorrection(-1, h));
             Assert.Equal(2, device.Count("80 05"));
             Assert.Equal(1, device.Count("80 08"));
-            module = Connect<Class_ACL100CTHModule>("ACL100-CTH");
+
+            using (var form = new Form_AutomaticZeroCorrection8ch())
+            {
+                form.Show();
+                var set = StandIn.Field<Button>(form, "button_set");
+                StandIn.Answering(() =>
+                {
+                    set.PerformClick();
+                    Assert.True(StandIn.Wait(() => set.Enabled, 30000));
+                });
+            }
+            StandIn.Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
             Assert.Equal(0.9, module.LogStickParameter.CorrectionValue8ch.ACM(2).ACM3.CV_Slope, 3);
         }
 
         [Fact]
-        public void With_Fahrenheit_on_downloaded_temperatures_and_their_file_are_in_Fahrenheit()
+        public void Initialise_from_the_inspection_dialog_clears_the_settings_and_records()
         {
-            Class_LogStickSetting.FahrenheitEnabled = true;
+            var module = ConnectPanel("CL500-TH", "--records 20");
+            Form_RecStartInspection.ShowForm();
+            var form = (Form)typeof(Form_RecStartInspection).GetField("loadform", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            StandIn.Answering(() => StandIn.Field<Button>(form, "button_InitAll").PerformClick());
+            form.Hide();
+            StandIn.Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
+            Assert.Equal(1, device.Count("INITALL"));
+            Assert.Equal(0, module.LogStickParameter.RecCondition.RecPoint);
+            Assert.Equal("", (string)module.LogStickParameter.RecognitionName);
+        }
+
+        [Fact]
+        public void The_Fahrenheit_setting_is_kept_and_downloads_and_their_file_are_in_Fahrenheit()
+        {
+            StandIn.Answering(Form_TempModeSetting.ShowForm, form =>
+            {
+                StandIn.Field<RadioButton>(form, "radioButton_F").Checked = true;
+                form.DialogResult = DialogResult.OK;
+            });
+            typeof(Class_LogStickSetting).GetField("__SaveData", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Assert.True(Class_LogStickSetting.FahrenheitEnabled);
             var module = Connect<Class_CL500THModule>("CL500-TH", "--records 3");
             StandIn.Run(h => module.AddQueue_DownLoad(h));
             Form_Progress.EndProgress();
@@ -72,7 +121,7 @@ namespace QuaveZa.Tests
             Assert.Equal("°F", data[0].DataInfomation.ValueUnit);
             Assert.Equal(77.0m, data[0][0].DataValue);
             string path = System.IO.Path.GetTempFileName();
-            var save = typeof(Class_FileCSV).GetMethod("CsvFileSaveExecution", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static, null, new[] { typeof(string), typeof(Class_AllData) }, null);
+            var save = typeof(Class_FileCSV).GetMethod("CsvFileSaveExecution", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(string), typeof(Class_AllData) }, null);
             Assert.True((bool)save.Invoke(null, new object[] { path, data }));
             var lines = Class_FileCSV.GetFileData(path);
             System.IO.File.Delete(path);

@@ -1,4 +1,7 @@
 using System;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace QuaveZa.Tests
@@ -45,7 +48,15 @@ namespace QuaveZa.Tests
             // Record n reads 25.0 + (n % 20) x 0.1 degC.
             Assert.Equal(25.5m, Math.Round(data[1][5].DataValue, 1));
 
+            // With cloud upload off the master names itself without LTE; its data window opens all the same.
+            var off = Module.GetNewParameter();
+            off.SKREnabled = false;
+            StandIn.Run(h => Module.AddQueue_SetCloudMode(off, h));
+            Reread();
             StandIn.Run(h => Module.AddQueue_AllCHDownLoad(h));
+            Module.Form_AllDownloadData_Show("ダウンロードデータ");
+            var window = Application.OpenForms.OfType<Form_PerUnitData>().Single();
+            window.Dispose();
             var all = Module.LogStickParameter.GetPerBlockAllDownLoadDataData("ダウンロードデータ", "");
             Assert.Equal(150, all[0][1].DataCount);
             Assert.Equal(150, all[2][1].DataCount);
@@ -67,8 +78,10 @@ namespace QuaveZa.Tests
         [Fact]
         public void Clock_name_PAN_ID_and_cloud_time_are_set_and_initialise_resets_them()
         {
+            DateTime sent = DateTime.Now;
             StandIn.Run(h => Module.AddQueue_SetClock(h));
-            Assert.Single(device.Requests, r => r.StartsWith("SETTIME " + DateTime.Now.ToString("yyMMddHH")));
+            string clock = device.Requests.Single(r => r.StartsWith("SETTIME ")).Substring(8);
+            Assert.InRange((DateTime.ParseExact(clock, "yyMMddHHmmss", CultureInfo.InvariantCulture) - sent).TotalSeconds, -60, 60);
 
             var p = Module.GetNewParameter();
             p.RecognitionName = "OFFICE";

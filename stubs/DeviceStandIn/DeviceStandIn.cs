@@ -286,7 +286,8 @@ namespace DeviceStandIn
             if (request.Length < 2) return "ERR";
             if (request == "INITALL")
             {
-                Rec.Stop(Now);
+                Rec.Running = false;
+                Rec.Start = DateTime.MinValue;
                 Name = new byte[0];
                 RecMode = 0;
                 BatteryCount = 0;
