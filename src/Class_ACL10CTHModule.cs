@@ -815,7 +815,7 @@ namespace QuaveZa
 
                 switch (this.LogStickParameter.Status_)
                 {
-                    case Class_ParameterStat.StandBy:
+                    case Class_ParameterStat.Reservation_:
                         return null;
                     default:
                         break;
@@ -1134,7 +1134,6 @@ namespace QuaveZa
                         case Class_ParameterStat.Recording_:
                         case Class_ParameterStat.Reservation_:
                         case Class_ParameterStat.Halt:
-                        case Class_ParameterStat.StandBy:
                             break;
                         default:
                             return null;
@@ -1164,7 +1163,6 @@ namespace QuaveZa
                     case Class_ParameterStat.Recording_:
                     case Class_ParameterStat.Reservation_:
                     case Class_ParameterStat.Halt:
-                    case Class_ParameterStat.StandBy:
                         break;
                     default:
                         return null;

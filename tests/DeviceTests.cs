@@ -67,6 +67,8 @@ namespace QuaveZa.Tests
                 var module = Connect<Class_ACL10CTHModule>(device);
                 StandIn.Run(h => module.AddQueue_GetInfomation(h, Enum_Priority.High));
                 Assert.Equal("停止中", StandIn.InfoValue(module.Infomation, "動作状態"));
+                // A stopped logger still shows what it recorded.
+                Assert.Equal("5点", StandIn.InfoValue(module.Infomation, "記録点数"));
             }
         }
 
