@@ -103,9 +103,15 @@ namespace QuaveZa
             ButtonsEnabled();
         }
 
+        /// <summary>A new recording erases the device's data: data not yet downloaded is given up only when the user agrees.</summary>
+        private static bool EraseConfirmed()
+        {
+            return LogStickModule.DownloadOK || Confirm("ダウンロードしていないデータがあります。\r\n記録を開始するとデータは消去されます。よろしいですか？");
+        }
+
         private void button_RecStart_Click(object sender, EventArgs e)
         {
-            if (!LogStickModule.DownloadOK && !Confirm("ダウンロードしていないデータがあります。\r\n記録を開始するとデータは消去されます。よろしいですか？")) return;
+            if (!EraseConfirmed()) return;
             if (Class_AppStatus.InspectionMode) Form_RecStartInspection.ShowForm();
             else Form_RecStart.ShowForm();
         }
@@ -113,7 +119,7 @@ namespace QuaveZa
         /// <summary>ACL100-CTH: one channel starts with the device's name and interval.</summary>
         private void button_CHRecStart_Click(object sender, EventArgs e)
         {
-            if (!LogStickModule.DownloadOK && !Confirm("ダウンロードしていないデータがあります。\r\n記録を開始するとデータは消去されます。よろしいですか？")) return;
+            if (!EraseConfirmed()) return;
             int ch = Form_8chSelectCH.ShowForm();
             if (ch < 0) return;
             Class_LogStickParameter p = LogStickModule.GetNewParameter();

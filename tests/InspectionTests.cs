@@ -9,6 +9,7 @@ namespace QuaveZa.Tests
     public class InspectionTests : IDisposable
     {
         StandIn device;
+        readonly Form_LogStickControlPanel_ panel = new Form_LogStickControlPanel_();
 
         T Connect<T>(string model, string options = "") where T : Interface_ControlModule, new()
         {
@@ -28,15 +29,12 @@ namespace QuaveZa.Tests
             return Form_LogStickControlPanel_.LogStickModule;
         }
 
-        readonly Form_LogStickControlPanel_ panel = new Form_LogStickControlPanel_();
-
         public void Dispose()
         {
             device?.Unplug();
             panel.DetachCheck();
             panel.Dispose();
             Class_CommunicationUnit.PortClose();
-            device?.Unplug();
             Class_LogStickSetting.FahrenheitEnabled = false;
             Class_LogStickSetting.Save();
         }
