@@ -44,6 +44,7 @@ namespace QuaveZa
             form.ButtonEnabled = false;
             form.ZoomEnabled = false;
 
+            Form_Main.StateActiveChange += Form_Main_StateActiveChange;
             RealTimer = new Timer { Interval = Math.Max(1, interval.msec) };
             RealTimer.Tick += RealTimer_Tick;
             RealTimer.Start();
@@ -55,14 +56,16 @@ namespace QuaveZa
             RealEnd();
         }
 
+        /// <summary>Ends the measurement once the device it reads is unplugged or replaced.</summary>
+        private static void Form_Main_StateActiveChange(object sender, EventArgs e)
+        {
+            if (Form_LogStickControlPanel_.LogStickModule != Module || Form_Main.StateActive != EnumStateActive.Active_) RealEnd();
+        }
+
         private static void RealTimer_Tick(object sender, EventArgs e)
         {
+            Form_Main_StateActiveChange(sender, e);
             if (!RealNow) return;
-            if (Form_LogStickControlPanel_.LogStickModule != Module || Form_Main.StateActive != EnumStateActive.Active_)
-            {
-                RealEnd();
-                return;
-            }
             Module.Compulsion_AddRealData(DateTime.Now);
             Points++;
             if (RealPanel.checkBox_AutoScroll.Checked)
@@ -84,6 +87,7 @@ namespace QuaveZa
             RealTimer.Stop();
             RealTimer.Dispose();
             RealTimer = null;
+            Form_Main.StateActiveChange -= Form_Main_StateActiveChange;
             RealForm.BeforeFormClosing -= RealForm_BeforeFormClosing;
             RealPanel.Enabled = false;
             RealForm.ButtonEnabled = true;

@@ -139,7 +139,7 @@ namespace QuaveZa
             SelectAlarm(-1);
         }
 
-        /// <summary>Selects the next alarm row in the direction of step, wrapping round the list.</summary>
+        /// <summary>Selects the next alarm row in the direction of step, wrapping round the list, and brings it into view.</summary>
         private void SelectAlarm(int step)
         {
             Control_DataGridView_Data list = control_DataGridView_Data1;
@@ -149,8 +149,9 @@ namespace QuaveZa
                 i = (i + step + list.Rows.Count) % list.Rows.Count;
                 string reference = list.GetReferenceValue(i);
                 if (!reference.Contains("ｱﾗｰﾑ") && !reference.Contains("アラーム")) continue;
+                // Moving the current cell scrolls the row into view.
+                list.CurrentCell = list.Rows[i].Cells[0];
                 list.SelectedIndex = i;
-                if (!list.Rows[i].Displayed) list.FirstDisplayedScrollingRowIndex = i;
                 return;
             }
             MessageBox.Show("アラームはありません", "アラーム", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -82,20 +82,22 @@ namespace QuaveZa.Tests
         }
 
         [Fact]
-        public void Next_and_previous_alarm_walk_through_the_alarm_rows()
+        public void Next_and_previous_alarm_walk_through_the_alarm_rows_and_bring_each_into_view()
         {
-            string path = Write("alarms.csv", Block("CL500-TH", "ALARM", "温度(℃),湿度(%RH)", "1,2024/03/05 14:00:00,25.00,50.00",
-                "2,2024/03/05 14:10:00,31.50,50.00", "3,2024/03/05 14:20:00,26.00,50.00", "4,2024/03/05 14:30:00,32.00,50.00", "5,2024/03/05 14:40:00,27.00,50.00"));
+            string path = Write("alarms.csv", Block("CL500-TH", "ALARM", "温度(℃),湿度(%RH)", Enumerable.Range(1, 100)
+                .Select(i => i + ",2024/03/05 14:00:00," + (i == 2 || i == 4 || i == 61 ? "31.50" : "25.00") + ",50.00").ToArray()));
             Assert.True(logger_panel.FileOpen(path, Class_FileCSV.GetFileData(path)));
             var form = Application.OpenForms.OfType<Form_DataNormal>().Single();
             var list = StandIn.Field<Control_DataGridView_Data>(form, "control_DataGridView_Data1");
-            StandIn.Field<Button>(form, "button_alarm_next").PerformClick();
-            Assert.Equal(1, list.SelectedIndex);
-            StandIn.Field<Button>(form, "button_alarm_next").PerformClick();
-            Assert.Equal(3, list.SelectedIndex);
-            Assert.Single(list.SelectedRows);
-            StandIn.Field<Button>(form, "button_alarm_previous").PerformClick();
-            Assert.Equal(1, list.SelectedIndex);
+            foreach (var step in new[] { Tuple.Create("button_alarm_next", 1), Tuple.Create("button_alarm_next", 3), Tuple.Create("button_alarm_next", 60),
+                Tuple.Create("button_alarm_previous", 3), Tuple.Create("button_alarm_previous", 1) })
+            {
+                StandIn.Field<Button>(form, step.Item1).PerformClick();
+                Assert.Equal(step.Item2, list.SelectedIndex);
+                Assert.Single(list.SelectedRows);
+                Application.DoEvents();
+                Assert.True(list.Rows[step.Item2].Displayed, step.Item2.ToString());
+            }
         }
 
         [Fact]

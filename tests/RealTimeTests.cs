@@ -62,13 +62,14 @@ namespace QuaveZa.Tests
         }
 
         [Fact]
-        public void Unplugging_the_device_ends_the_measurement()
+        public void Unplugging_the_device_ends_the_measurement_before_its_next_interval()
         {
-            Class_RealTime.RealStart(new Class_Interval(1, Class_DateTimeUnit.Second));
+            Class_RealTime.RealStart(new Class_Interval(2, Class_DateTimeUnit.Minute));
             Assert.True(StandIn.Wait(() => Temperature.DataCount >= 1, 10000));
             device.Unplug();
             panel.DetachCheck();
             Assert.True(StandIn.Wait(() => !Class_RealTime.RealNow, 5000));
+            Assert.True(Form_LogStickControlPanel_.OperationEnabled);
         }
     }
 }
