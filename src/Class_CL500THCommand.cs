@@ -226,7 +226,10 @@ namespace QuaveZa
                 str_data = str_data.Replace("\r", "");
                 Class_ACL10CTHReadDataList read_data_list = this.GetDataList(str_data);
                 if (read_data_list == null)
+                {
+                    ReceivedDataType = ENUM_ReceivedDataType.DataError;
                     return;
+                }
 
                 // データをすべて取得した場合
                 if (read_data_list.Count != this.DownloadCount)
@@ -238,11 +241,12 @@ namespace QuaveZa
             }
             catch (Exception)
             {
+                ReceivedDataType = ENUM_ReceivedDataType.DataError;
             }
             finally
             {
-                // CompletedFlag is set even on failure or exception, so the caller moves on and
-                // the block's data is simply missing rather than retried here.
+                // CompletedFlag is set even on failure or exception, so the caller moves on; a
+                // malformed reply is marked as DataError rather than being retried here.
                 this.CompletedFlag = true;
             }
         }
