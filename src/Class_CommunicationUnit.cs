@@ -214,6 +214,7 @@ namespace QuaveZa
         /// </summary>
         public static void Start_Compulsion(Class_AllCommunicationParameter AllCommand)
         {
+            bool wasTimerBusy = TimerBusy;
             TimerBusy = true;
             CommunicationStatus = Enum_CommunicationStatus.Communicating_;
             try
@@ -229,7 +230,7 @@ namespace QuaveZa
             finally
             {
                 CommunicationStatus = Enum_CommunicationStatus.Stanby_;
-                TimerBusy = false;
+                TimerBusy = wasTimerBusy;
                 TemporarilyDisabledFlag = false;
             }
         }
