@@ -100,15 +100,16 @@ namespace QuaveZa
                 if (__Value__ == value) { return; }
 
                 Class_DataDispRangePointChangeEventArgs e = new Class_DataDispRangePointChangeEventArgs();
-                // The shift width is computed from the requested value before clamping, so it can
-                // differ from the real movement.
-                e.ValueShiftWidth = value - __Value__;
+                // The shift width is computed from the clamped value, so it matches the real
+                // movement.
+                decimal old = __Value__;
 
                 if (value < Value_Min) { __Value__ = Value_Min; }
                 else if (value > Value_Max) { __Value__ = Value_Max; }
                 else { __Value__ = value; }
-                // ValueChange fires even when the clamped result equals the old value.
-                if (ValueChange == null) { return; }
+                e.ValueShiftWidth = __Value__ - old;
+                // ValueChange fires only when the clamped result differs from the old value.
+                if (ValueChange == null || __Value__ == old) { return; }
                 ValueChange(this, e);
             }
         }
