@@ -304,12 +304,11 @@ namespace QuaveZa
         /// <summary>
         /// Fixed single-block layout: line 1 recognition name, line 2 start time and loop count,
         /// line 4 interval, line 6 model, line 7 version and alarms, line 8 conversion messages,
-        /// line 9 column titles, and data from line 10 on. Any index past the end throws before the
-        /// try.
+        /// line 9 column titles, and data from line 10 on. A file of fewer lines gives null.
         /// </summary>
         public static Class_AllData CsvFileOpen(List<string> open_data, string FileName_)
         {
-            if (open_data == null)
+            if (open_data == null || open_data.Count < 10)
             {
                 return null;
             }
@@ -598,6 +597,7 @@ namespace QuaveZa
                     System.Globalization.DateTimeStyles.None);
 
                 //記録データ
+                var rows = new List<Class_DataRow>();
                 for (int i = 0; i < b_data.Count; i++)
                 {
                     var data_row = new Class_DataRow();
@@ -620,7 +620,11 @@ namespace QuaveZa
                         data_row.DataValue = 0;
                         data_row.DataType = ENUM_DataListRowType.Invalid; 
                     }
-                    b_data[i].Add(data_row);
+                    rows.Add(data_row);
+                }
+                for (int i = 0; i < b_data.Count; i++)
+                {
+                    b_data[i].Add(rows[i]);
                 }
 
             }
