@@ -1191,8 +1191,8 @@ namespace QuaveZa
                 Class_ValueScale DispValueScale = new Class_ValueScale();
 
                 // Only values inside [Value_Bottom, Value_Top] become rows. The loop ends once the
-                // value passes the top, and a zero height produces no rows.
-                while (GraphSize.Height > 0)
+                // value passes the top, and a zero plot height produces no rows.
+                while (this.GraphY_Width(GraphSize) > 0)
                 {
                     if (now_value_ >= DispValueMin && now_value_ <= DispValueMax)
                     {
@@ -1276,10 +1276,12 @@ namespace QuaveZa
         public int Get_TextHeight(System.Drawing.Size GraphSize, System.Drawing.Font font_)
         {
             System.Drawing.Graphics DrawingGraphics = null;
+            System.Drawing.Bitmap TempBitMap = null;
 
             try
             {
-                DrawingGraphics = System.Drawing.Graphics.FromImage(GetNewBitMap(GraphSize));
+                TempBitMap = GetNewBitMap(GraphSize);
+                DrawingGraphics = System.Drawing.Graphics.FromImage(TempBitMap);
 
                 DrawingGraphics.ResetTransform();
 
@@ -1297,6 +1299,7 @@ namespace QuaveZa
             finally
             {
                 if (DrawingGraphics != null) DrawingGraphics.Dispose();
+                if (TempBitMap != null) TempBitMap.Dispose();
             }
 
             // Fallback height used when the temporary bitmap cannot be created.
@@ -1306,10 +1309,12 @@ namespace QuaveZa
         public int Get_TextWidth(System.Drawing.Size GraphSize, System.Drawing.Font font_, string text_)
         {
             System.Drawing.Graphics DrawingGraphics = null;
+            System.Drawing.Bitmap TempBitMap = null;
 
             try
             {
-                DrawingGraphics = System.Drawing.Graphics.FromImage(GetNewBitMap(GraphSize));
+                TempBitMap = GetNewBitMap(GraphSize);
+                DrawingGraphics = System.Drawing.Graphics.FromImage(TempBitMap);
 
                 DrawingGraphics.ResetTransform();
 
@@ -1325,6 +1330,7 @@ namespace QuaveZa
             finally
             {
                 if (DrawingGraphics != null) DrawingGraphics.Dispose();
+                if (TempBitMap != null) TempBitMap.Dispose();
             }
 
             // Fallback width used when the temporary bitmap cannot be created.
