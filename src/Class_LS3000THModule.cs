@@ -811,7 +811,7 @@ namespace QuaveZa
                     rpara = rpara.Substring(3);//"24 "を落とす
                     rpara = rpara.Replace("\r", "");
                     Class_ACL10CTHReadDataList read_list = GetDataList(rpara);
-                    if (read_list == null) { return; }
+                    if (read_list == null) { ReceivedDataType = ENUM_ReceivedDataType.DataError; return; }
                     // Adding happens only after the whole block has parsed. A partly bad reply
                     // therefore leaves DownLoadData unchanged.
                     if (read_list.Count != DownloadCount) { return; }
@@ -821,7 +821,7 @@ namespace QuaveZa
                     }
                     return;
                 }
-                catch(Exception){}
+                catch(Exception){ ReceivedDataType = ENUM_ReceivedDataType.DataError; }
                 finally{ CompletedFlag = true; }
                 return;
             }
