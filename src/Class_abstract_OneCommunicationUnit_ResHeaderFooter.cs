@@ -302,6 +302,7 @@ namespace QuaveZa
             if (!this.ResHeaderFooterCheck(CommunicationPort)) { return false; }
 
             // 結果の格納
+            ReceivedDataType = ENUM_ReceivedDataType.Normal;
             this.Execution();
 
             // 解析が済んだら応答を送る
