@@ -74,12 +74,12 @@ namespace QuaveZa
                 //--------------------------------------------------------------Set Value
                 string[] tempString = this.InCommand.String_.Substring(3).Replace("\n", "").Replace("\r", "").Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                 // The reply after "00 " is expected to be "<model> v<version>" separated by
-                // spaces; fewer than two fields throws and is swallowed, leaving the result unset.
+                // spaces; fewer than two fields throws and is reported as a data error.
                 string resModelName = tempString[0];
                 // Only the letter v is stripped, so "v1.05" becomes 1.05; Convert.ToDecimal uses
-                // the current culture's decimal separator.
+                // the invariant culture's decimal separator.
                 tempString[1] = tempString[1].Replace("v", "");
-                decimal resVersion = System.Convert.ToDecimal(tempString[1]);
+                decimal resVersion = System.Convert.ToDecimal(tempString[1], System.Globalization.CultureInfo.InvariantCulture);
 
                 if (resModelName == this.COMMAND_MODEL_NAME)
                 {
@@ -107,6 +107,7 @@ namespace QuaveZa
             #region Exception
             catch (System.Exception)
             {
+                this.ReceivedDataType = ENUM_ReceivedDataType.DataError;
             }
             finally
             {
