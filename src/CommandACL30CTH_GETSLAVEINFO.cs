@@ -122,12 +122,11 @@ namespace QuaveZa
             for (int j = 0; j < res.Length; j++)
             {
                 string[] res2 = res[j].Split(new string[]{"_"},System.StringSplitOptions.RemoveEmptyEntries);
-                // A field without "_" throws on res2[1] outside the inner try and aborts the rest
-                // of the reply.
-                string para = res2[0];
+                // A field without "_" or with an empty value is read with an empty value.
+                string para = res2.Length > 0 ? res2[0] : "";
                 
                 #region Res 2
-                string value = res2[1];
+                string value = res2.Length > 1 ? res2[1] : "";
                 int tempInt = 0;
                 #endregion
 
