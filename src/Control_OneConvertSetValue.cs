@@ -69,7 +69,7 @@ namespace QuaveZa
 			set
 			{
 			    this.textBox_Unit.Visible = value;
-			    this.label_Unit.Visible = !this.textBox_Unit.Visible;
+			    this.label_Unit.Visible = !value;
 			}
 		}
 
