@@ -250,10 +250,10 @@ namespace QuaveZa
                 //UnauthorizedAccessExceptionが出るためパスする
                 try
                 {
-                    if (disposing)
+                    if (disposing && SafeBaseStream != null)
                     {
-                        // Throws NullReferenceException if the port was never opened, because the
-                        // saved stream is still null.
+                        // Skipped if the port was never opened, because the saved stream is
+                        // still null.
                         SafeBaseStream.Close();
                     }
                 }
