@@ -26,6 +26,17 @@ namespace QuaveZa
             base.Visible = !base.Visible;
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                BlinkingTimer.Stop();
+                BlinkingTimer.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// Hides Label.Visible and reports whether blinking is running, not whether the text shows
         /// at this moment. Setting true shows the text and starts blinking, and setting false hides
@@ -108,11 +119,12 @@ namespace QuaveZa
         /// </summary>
         private void Draw()
         {
-            Bitmap _MAP_ = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
+            Bitmap _MAP_ = null;
             Graphics _GPHS_ = null;
 
             try
             {
+                _MAP_ = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
                 _GPHS_ = Graphics.FromImage(_MAP_);
                 _GPHS_.ResetTransform();
                 _GPHS_.FillRectangle(System.Drawing.SystemBrushes.Control, 1, 1, _MAP_.Width, _MAP_.Height);
