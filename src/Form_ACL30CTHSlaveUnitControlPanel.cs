@@ -181,7 +181,12 @@ namespace QuaveZa
 				ACL30CTHModule.AddQueue_DownLoad(SelectedCH, new ComminicationCompletedEventHandler(DownLoadEventHandler));
 
 			}
-			catch{}
+			catch(Exception ex)
+			{
+				MyControls = true;
+				InfoDisp();
+				MessageBox.Show(ex.Message);
+			}
 		}
 
 		//送信完了へイベント
@@ -272,7 +277,12 @@ namespace QuaveZa
 				ACL30CTHModule.AddQueue_AllCHDownLoad(new ComminicationCompletedEventHandler(AllDownLoadEventHandler));
 
 			}
-			catch{}
+			catch(Exception ex)
+			{
+				MyControls = true;
+				InfoDisp();
+				MessageBox.Show(ex.Message);
+			}
 		}
 
 
