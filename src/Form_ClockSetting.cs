@@ -123,6 +123,7 @@ namespace QuaveZa
 		{
 			// Unlocks the main panel locked in the constructor, whichever way the dialog closed.
 			Form_LogStickControlPanel_.OperationEnabled = true;
+			Form_Main.StateActiveChange -= Form_LogStickControlPanel__StateActiveChange;
 		}
 		
 		
