@@ -102,7 +102,7 @@ namespace QuaveZa
 		{
             if (this.numericUpDown_Upper_B.Value < this.numericUpDown_Lower_B.Value + Increment)
 			{
-                this.numericUpDown_Upper_B.Value = this.numericUpDown_Lower_B.Value + Increment;
+                this.numericUpDown_Upper_B.Value = Math.Min(this.numericUpDown_Upper_B.Maximum, this.numericUpDown_Lower_B.Value + Increment);
 			}
 		}
 
@@ -110,14 +110,14 @@ namespace QuaveZa
 		{
             if (this.numericUpDown_Lower_B.Value > this.numericUpDown_Upper_B.Value - Increment)
 			{
-                this.numericUpDown_Lower_B.Value = this.numericUpDown_Upper_B.Value - Increment;
+                this.numericUpDown_Lower_B.Value = Math.Max(this.numericUpDown_Lower_B.Minimum, this.numericUpDown_Upper_B.Value - Increment);
 			}
 		}
         private void numericUpDown_Lower_A_ValueChanged(object sender, EventArgs e)
         {
             if (this.numericUpDown_Upper_A.Value < this.numericUpDown_Lower_A.Value + Increment)
             {
-                this.numericUpDown_Upper_A.Value = this.numericUpDown_Lower_A.Value + Increment;
+                this.numericUpDown_Upper_A.Value = Math.Min(this.numericUpDown_Upper_A.Maximum, this.numericUpDown_Lower_A.Value + Increment);
             }
         }
 
@@ -125,7 +125,7 @@ namespace QuaveZa
         {
             if (this.numericUpDown_Lower_A.Value > this.numericUpDown_Upper_A.Value - Increment)
             {
-                this.numericUpDown_Lower_A.Value = this.numericUpDown_Upper_A.Value - Increment;
+                this.numericUpDown_Lower_A.Value = Math.Max(this.numericUpDown_Lower_A.Minimum, this.numericUpDown_Upper_A.Value - Increment);
             }
         }
 		#endregion
