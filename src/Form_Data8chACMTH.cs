@@ -703,6 +703,7 @@ namespace QuaveZa
 								"エラー",
 								MessageBoxButtons.OK,
 								MessageBoxIcon.Error);
+							return false;
 						}
 					}
 					break;
