@@ -54,7 +54,7 @@ namespace QuaveZa
         {
             // The && stops Convert from running on text that is not hex. The upper bound rejects
             // FFFE and FFFF.
-            if (Tools.IsHex(textBox_panid.Text) &&
+            if (Tools.IsHex(textBox_panid.Text) && textBox_panid.Text.Length <= 8 &&
                     Convert.ToInt32(textBox_panid.Text, 16) <= 0xFFFD)
             {
                 return true;
