@@ -187,6 +187,7 @@ namespace QuaveZa
                 if (flag)
                 {
                     this.DispCHCheckBoxList.Add(null);
+                    this.DispCHLabelList.Add(null);
                 }
                 else
                 {
@@ -407,7 +408,10 @@ namespace QuaveZa
 
                 for (int j = 0; j < this.DispCHLabelList.Count; j++)
                 {
-                    this.DispCHLabelBold(j);
+                    if (this.DispCHLabelList[j] != null)
+                    {
+                        this.DispCHLabelBold(j);
+                    }
                 }
 
                 int num = 0;
@@ -515,6 +519,7 @@ namespace QuaveZa
         private void Form_AllData_FormClosed(object sender, FormClosedEventArgs e)
         {
             this.RefreshTimerEnabled = false;
+            Form_LogStickControlPanel_.OperationEnabledChanged -= this.Form_LogStickControlPanel__OperationEnabledChanged;
         }
 
         protected bool RefreshTimerEnabled
