@@ -481,11 +481,12 @@ namespace QuaveZa
 		/// <param name="e"></param>
 		private void SettingForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			// The handler is removed before Dispose, and the reference is cleared so the next
-			// child form starts fresh.
-			this.SettingForm.FormClosed -= this.SettingForm_FormClosed;
-			this.SettingForm.Dispose();
-			this.SettingForm = null;
+			// The handler is removed before Dispose, and the reference is cleared when it points
+			// at the closed form, so the next child form starts fresh.
+			Form closed_form = (Form)sender;
+			closed_form.FormClosed -= this.SettingForm_FormClosed;
+			closed_form.Dispose();
+			if (this.SettingForm == closed_form) this.SettingForm = null;
 
 			this.BringToFront();
 		}
