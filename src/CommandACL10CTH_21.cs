@@ -170,7 +170,7 @@ namespace QuaveZa
                 s = s.Substring(3);
                 s = s.Replace("\r", "");
                 Class_ACL10CTHReadDataList l = GetDataList(s);
-                if (l == null) return;
+                if (l == null) { ReceivedDataType = ENUM_ReceivedDataType.DataError; return; }
                 // Data is stored only when the whole batch parsed, so a partial batch never shifts
                 // the timestamps.
                 if (l.Count != DownloadCount) return;
@@ -182,7 +182,7 @@ namespace QuaveZa
                     Class_ACL10CTHModule.ACL10CTHAddOneData_ACM(BaseParameter.CorrectionValue, BaseParameter.DownLoadData, read_data);
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { ReceivedDataType = ENUM_ReceivedDataType.DataError; }
             finally
             {
                 CompletedFlag = true;

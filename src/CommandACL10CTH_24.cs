@@ -205,7 +205,7 @@ namespace QuaveZa
 
                 // データ取得
                 Class_ACL10CTHReadDataList readDataList = GetDataList(Interpret_str);
-                if (readDataList == null) return;
+                if (readDataList == null) { ReceivedDataType = ENUM_ReceivedDataType.DataError; return; }
                 // A block with the wrong count adds nothing, so a short block never reaches the
                 // stored data.
                 if (readDataList.Count != DownloadCount) return;
@@ -219,6 +219,7 @@ namespace QuaveZa
             catch (Exception ex)
             {
                 // 解析に失敗
+                ReceivedDataType = ENUM_ReceivedDataType.DataError;
             }
             finally
             {

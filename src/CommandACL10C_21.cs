@@ -245,6 +245,7 @@ namespace QuaveZa
                 Class_ACL10CTHReadDataList data_list = GetDataList(str);
                 if (null == data_list)
                 {
+                    ReceivedDataType = ENUM_ReceivedDataType.DataError;
                     return;
                 }
                 if (data_list.Count != DownloadCount)
@@ -261,6 +262,7 @@ namespace QuaveZa
             }
             catch (Exception)
             {
+                ReceivedDataType = ENUM_ReceivedDataType.DataError;
             }
             finally
             {

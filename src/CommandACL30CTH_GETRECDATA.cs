@@ -139,7 +139,10 @@ namespace QuaveZa
 
                 Class_ACL10CTHReadDataList data_list = GetDataList(normal_data);
                 if (data_list == null)
+                {
+                    ReceivedDataType = ENUM_ReceivedDataType.DataError;
                     return;
+                }
                 // The batch is stored only if every record parsed; a partial batch adds nothing.
                 if (data_list.Count != DownloadCount)
                     return;
@@ -148,7 +151,7 @@ namespace QuaveZa
                     Class_ACL30CTHModule.ACL30CTHAddOneData(BaseParameter.Slave[DataCH].CorrectionValue,
                         BaseParameter.Slave[DataCH].DownLoadData, read_data);
             }
-            catch (Exception) { }
+            catch (Exception) { ReceivedDataType = ENUM_ReceivedDataType.DataError; }
             finally
             {
                 CompletedFlag = true;

@@ -238,14 +238,14 @@ namespace QuaveZa {
                 receive_str = receive_str.Replace("\r", "");
                 Class_ACL100CTHReadDataList datas = GetDataList(receive_str);
 
-                if (datas == null) return;
+                if (datas == null) { ReceivedDataType = ENUM_ReceivedDataType.DataError; return; }
                 // Adds nothing from a partial block, so the timestamps worked out from DataCount
                 // stay in step with the records actually stored.
                 if (datas.Count != DownloadCount) return;
                 foreach (var data in datas)
                     Class_ACL100CTHModule.ACL100CTHAddOneData_ACM(
                         BaseParameter.CorrectionValue8ch, BaseParameter.DownLoadData, data);
-            } catch (Exception) { } finally {
+            } catch (Exception) { ReceivedDataType = ENUM_ReceivedDataType.DataError; } finally {
                 CompletedFlag = true;
             }
         }
@@ -383,13 +383,13 @@ namespace QuaveZa {
                 receive_str = receive_str.Replace("\r", "");
                 Class_ACL100CTHReadDataList datas = GetDataList(receive_str);
 
-                if (datas == null) return;
+                if (datas == null) { ReceivedDataType = ENUM_ReceivedDataType.DataError; return; }
                 if (datas.Count != DownloadCount) return;
                 foreach (var data in datas)
                     Class_ACL100CTHModule.ACL100CTHAddOneData_TH_SHT3x(
                         BaseParameter.CorrectionValue8ch,
                         BaseParameter.DownLoadData, data);
-            } catch (Exception) { } finally {
+            } catch (Exception) { ReceivedDataType = ENUM_ReceivedDataType.DataError; } finally {
                 CompletedFlag = true;
             }
         }

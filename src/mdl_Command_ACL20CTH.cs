@@ -174,7 +174,7 @@ namespace QuaveZa
 
                 Class_ACL10CTHReadDataList dl = this.GetDataList(s);
 
-                if (dl == null) { return; }
+                if (dl == null) { ReceivedDataType = ENUM_ReceivedDataType.DataError; return; }
                 // A short or long block is discarded whole, so no partial data is added.
                 if (dl.Count != this.DownloadCount) { return; }
 
@@ -189,6 +189,7 @@ namespace QuaveZa
             }
             catch (Exception)
             {
+                ReceivedDataType = ENUM_ReceivedDataType.DataError;
             }
             finally
             {
