@@ -243,6 +243,7 @@ namespace QuaveZa
 
         private void Form_ACL30CTHSlaveRegClear_FormClosed(object sender, FormClosedEventArgs e)
         {
+            Form_Main.StateActiveChange -= new EventHandler(Form_LogStickControlPanel__StateActiveChange);
             Form_WirelessMasterControlPanel_.OperationEnabled = true;
         }
 

@@ -225,6 +225,7 @@ namespace QuaveZa
 
         private void Form_ACL30CTHSlaveUnitCloudControlPanel_FormClosed(object sender, FormClosedEventArgs e)
         {
+            Form_Main.StateActiveChange -= new EventHandler(Form_LogStickControlPanel__StateActiveChange);
             Form_CloudControlPanel.OperationEnabled = true;
         }
 

@@ -263,6 +263,7 @@ namespace QuaveZa
 
 		private void Form_ACL30CTHSlaveUnitControlPanel_FormClosed(object sender, FormClosedEventArgs e)
 		{
+			Form_Main.StateActiveChange -= new EventHandler(Form_LogStickControlPanel__StateActiveChange);
 			Form_WirelessMasterControlPanel_.OperationEnabled = true;
 		}
 

@@ -796,6 +796,7 @@ namespace QuaveZa
 		{
 			// Stops the refresh ticks once the form is closed.
 			this.RefreshTimerEnabled = false;
+			Form_LogStickControlPanel_.OperationEnabledChanged -= new EventHandler(Form_LogStickControlPanel__OperationEnabledChanged);
 		}
 
 		#endregion

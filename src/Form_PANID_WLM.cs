@@ -210,6 +210,7 @@ namespace QuaveZa
 
         private void Form_PANID_FormClosed(object sender, FormClosedEventArgs e)
         {
+            Form_Main.StateActiveChange -= new EventHandler(Form_WirelessMasterControlPanel__StateActiveChange);
             // Pairs with the constructor's OperationEnabled = false.
             Form_WirelessMasterControlPanel_.OperationEnabled = true;
         }

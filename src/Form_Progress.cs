@@ -73,6 +73,7 @@ namespace QuaveZa
 				loadedProgress.Dispose();
 				loadedProgress = null;
 			}
+			Form_Main.StateActiveChange -= Form_LogStickControlPanel__StateActiveChange;
 			// The main panel is re-enabled even when no progress window was open.
 			Form_LogStickControlPanel_.OperationEnabled = true;
 		}

@@ -145,6 +145,7 @@ namespace QuaveZa
 
 		void Form_RealStart_FormClosed(object sender, FormClosedEventArgs e)
 		{
+			Form_Main.StateActiveChange -= Form_LogStickControlPanel__StateActiveChange;
 			Form_LogStickControlPanel_.OperationEnabled = !Class_RealTime.RealNow;
 		}
 		

@@ -104,6 +104,7 @@ namespace QuaveZa
 		/// </summary>
 		void Form_IdentificationNameSetting_FormClosed(object sender, FormClosedEventArgs e)
 		{
+			Form_Main.StateActiveChange -= Form_LogStickControlPanel__StateActiveChange;
 			Form_LogStickControlPanel_.OperationEnabled = true;
 		}
 		

@@ -168,6 +168,7 @@ namespace QuaveZa
         /// <param name="e">イベントオブジェクト</param>
         private void Form_IdentificationNameSetting_FormClosed(object sender, FormClosedEventArgs e)
         {
+            Form_Main.StateActiveChange -= this.Form_WirelessMasterControlPanel__StateActiveChange;
             Form_WirelessMasterControlPanel_.OperationEnabled = true;
         }
     }
