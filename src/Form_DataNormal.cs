@@ -103,6 +103,7 @@ namespace QuaveZa
                     if (!Class_PrintPDF.PDFSave(file_path, title, AllData))
                     {
                         MessageBox.Show("ＰＤＦを保存できませんでした", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return false;
                     }
                     return true;
                 default:
