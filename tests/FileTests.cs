@@ -62,15 +62,21 @@ namespace QuaveZa.Tests
         public void A_logger_file_opens_in_its_data_window_and_saves_to_the_same_data()
         {
             string path = Write("cl500.csv", Block("CL500-TH", "TEST01", "温度(℃),湿度(%RH)",
-                "1,2024/03/05 14:00:00,25.00,50.00", "2,2024/03/05 14:10:00,31.50,55.00", "3,2024/03/05 14:20:00,ERROR,ERROR"));
+                "1,2024/03/05 14:00:00,25.00,50.00", "2,2024/03/05 14:10:00,31.50,55.00", "3,2024/03/05 14:20:00,ERROR,ERROR", "4,2024/03/05 14:30:00,26.00"));
             Assert.True(logger_panel.FileOpen(path, Class_FileCSV.GetFileData(path)));
             var form = Application.OpenForms.OfType<Form_DataNormal>().Single();
             Class_AllData data = form.AllData;
+            // A line short of a value is left out of every series alike.
+            Assert.Equal(3, data[0].DataCount);
+            Assert.Equal(3, data[1].DataCount);
             Assert.Equal("ファイルデータ　　cl500.csv", data.DataInfomation.Title);
             Assert.Equal(31.50m, data[0][1].DataValue);
             Assert.Equal(ENUM_DataListRowType.Invalid, data[1][2].DataType);
             Assert.Equal(Enum_OnOff.ON, data[0].DataInfomation.Alarm.Upper.OnOff);
             Assert.Equal(30m, data[0].DataInfomation.Alarm.Upper.Value);
+            // A graph whose plot area has no height is drawn without a runaway scale.
+            var graph = System.Threading.Tasks.Task.Run(() => new Class_GraphDrawUnit(data).GetGraphBitmap(400, Class_GraphDrawUnit.BLANK_PIX_TOP + Class_GraphDrawUnit.BLANK_PIX_BOTTOM));
+            Assert.True(graph.Wait(10000));
 
             string copy = Path.Combine(dir, "copy.csv");
             Assert.True(Save(copy, data));
@@ -112,12 +118,17 @@ namespace QuaveZa.Tests
             var convert = StandIn.Field<Button>(form, "button_Convert");
             Class_Data humidity = form.AllData[1];
             string before = null;
+            Exception spin = null;
             StandIn.Answering(convert.PerformClick, dialog =>
             {
                 before = StandIn.Field<Label>(dialog, "label_Name_B").Text + StandIn.Field<Label>(dialog, "label_Unit_B").Text;
+                // A lower limit spun up to its maximum pushes the upper one only as far as its own.
+                var lower = StandIn.Field<NumericUpDown>(dialog, "numericUpDown_Lower_B");
+                spin = Record.Exception(() => lower.Value = lower.Maximum);
                 dialog.DialogResult = DialogResult.Cancel;
             });
             Assert.Equal("湿度%RH", before);
+            Assert.Null(spin);
             Assert.Equal("湿度", humidity.DataInfomation.ValueName);
             Assert.Equal(50.00m, humidity[0].DataValue);
 

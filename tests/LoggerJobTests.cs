@@ -160,7 +160,12 @@ namespace QuaveZa.Tests
         [Fact]
         public void Download_opens_a_data_window_with_the_records()
         {
-            Connect("CL500-TH", "--records 120");
+            Connect("CL500-TH", "--records 120 --garble");
+            // A record garbled on the line fails the download instead of leaving out its block.
+            bool done = false, normal = true;
+            Module.AddQueue_DownLoad((sender, e) => { done = true; normal = e.AllCommunicationParameter.CompletedNormally; Form_Progress.EndProgress(); });
+            Assert.True(StandIn.Wait(() => done, 30000));
+            Assert.False(normal);
             panel.Show();
             var button = (Button)typeof(Form_LogStickControlPanel_).GetField("button_DownLoad", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
             button.PerformClick();

@@ -4,13 +4,14 @@
 // standard input) is unplugging the device.
 //
 //   mono DeviceStandIn.exe <n> <model> [--version 20] [--pdf] [--records N] [--interval-sec S]
-//                          [--recording] [--slaves N] [--mute]
+//                          [--recording] [--slaves N] [--mute] [--garble]
 //
 // model: CL500-TH, ACL10-aCTH, ACL10-C, ACL20-CTH, ACL21-CTH, ACL22-C, ACL31-CTH, ACL100-CTH,
 // LS3000-aTH, or ACL30-CTH for the master. --version takes the two hex digits the device sends
 // (20 = 2.00, 12 = 1.02). --records seeds a stopped recording of N records that ended now
 // (--recording keeps it running); for the master, each of --slaves registered slaves holds N.
-// --mute never answers. Each request received is printed as "> request".
+// --mute never answers. --garble puts a non-hex character into the first record of the first
+// download reply, as noise on the line would. Each request received is printed as "> request".
 // Standard input takes "temp <C>", "humi <%>", "acm <raw>" (the live readings) and "unplug".
 using System;
 using System.Collections.Generic;
@@ -45,13 +46,13 @@ namespace DeviceStandIn
         {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: DeviceStandIn.exe <n> <model> [--version 20] [--pdf] [--records N] [--interval-sec S] [--recording] [--slaves N] [--mute]");
+                Console.Error.WriteLine("usage: DeviceStandIn.exe <n> <model> [--version 20] [--pdf] [--records N] [--interval-sec S] [--recording] [--slaves N] [--mute] [--garble]");
                 return 2;
             }
             var options = new Dictionary<string, string>();
             for (int i = 2; i < args.Length; i++)
             {
-                bool flag = args[i] == "--pdf" || args[i] == "--recording" || args[i] == "--mute";
+                bool flag = args[i] == "--pdf" || args[i] == "--recording" || args[i] == "--mute" || args[i] == "--garble";
                 options[args[i]] = flag ? "1" : args[++i];
             }
             Func<string, string, string> opt = (key, def) => options.ContainsKey(key) ? options[key] : def;
@@ -98,6 +99,8 @@ namespace DeviceStandIn
                     string reply;
                     lock (Lock) reply = device.Answer(request);
                     if (reply == null) continue;
+                    if ((reply.StartsWith("21 ") || reply.StartsWith("24 ")) && reply.Length > 3 && options.Remove("--garble"))
+                        reply = reply.Substring(0, 3) + "G" + reply.Substring(4);
                     byte[] bytes = Device.SJIS.GetBytes(reply + "\r");
                     write(Master, bytes, (IntPtr)bytes.Length);
                 }
