@@ -151,7 +151,7 @@ namespace QuaveZa
                 label.AutoSize = true;
                 // The Tag holds the value-type index, so T_label_Click can find the matching check
                 // box.
-                label.Tag = (object) i;
+                label.Tag = i;
                 label.Click += this.T_label_Click;
                 // Width is read after the label is added and its text set, because AutoSize
                 // computes it from the text. For example, a label 40 px wide moves the next box 76
@@ -177,39 +177,38 @@ namespace QuaveZa
             x = 6;
             for (int k = 0; k < num; k++)
             {
-                CheckBox item2 = new CheckBox();
-                item2.BackColor = (Color) QuaveZaColor.Currently.DataColor[k];
-                item2.CheckAlign = ContentAlignment.MiddleCenter;
+                CheckBox item = new CheckBox();
+                item.BackColor = QuaveZaColor.Currently.DataColor[k];
+                item.CheckAlign = ContentAlignment.MiddleCenter;
                 // k is a display channel index, used here directly as a PerBlockAllData index,
                 // which matches the transposition above. A channel with no data gets a null
                 // placeholder, so DispCHCheckBoxList indices stay equal to channel numbers.
-                bool flag = this.PerBlockAllData[k][0].DataCount <= 0;
-                if (flag)
+                if (this.PerBlockAllData[k][0].DataCount <= 0)
                 {
                     this.DispCHCheckBoxList.Add(null);
                     this.DispCHLabelList.Add(null);
                 }
                 else
                 {
-                    this.DispCHCheckBoxList.Add(item2);
-                    this.groupBox_disp_ch.Controls.Add(item2);
-                    item2.Size = new Size(20, 20);
-                    item2.Location = new Point(x, 15);
-                    item2.Tag = (object) k;
-                    item2.Checked = true;
-                    item2.CheckedChanged += this.ch_disp_CheckedChanged;
-                    Label label2 = new Label();
-                    label2.Font = new Font("Arial Unicode MS", 9f, FontStyle.Regular, GraphicsUnit.Point, 128);
-                    this.DispCHLabelList.Add(label2);
-                    this.groupBox_disp_ch.Controls.Add(label2);
-                    label2.Text = (k + 1).ToString();
-                    label2.Location = new Point(x + 18, 15);
-                    label2.AutoSize = true;
-                    label2.Tag = (object) k;
-                    label2.Click += this.ch_disp_label_Click1;
-                    label2.MouseMove += this.T_label_MouseMove;
-                    label2.MouseLeave += this.T_label_MouseLeave;
-                    x += 16 + label2.Width + 20;
+                    this.DispCHCheckBoxList.Add(item);
+                    this.groupBox_disp_ch.Controls.Add(item);
+                    item.Size = new Size(20, 20);
+                    item.Location = new Point(x, 15);
+                    item.Tag = k;
+                    item.Checked = true;
+                    item.CheckedChanged += this.ch_disp_CheckedChanged;
+                    Label label = new Label();
+                    label.Font = new Font("Arial Unicode MS", 9f, FontStyle.Regular, GraphicsUnit.Point, 128);
+                    this.DispCHLabelList.Add(label);
+                    this.groupBox_disp_ch.Controls.Add(label);
+                    label.Text = (k + 1).ToString();
+                    label.Location = new Point(x + 18, 15);
+                    label.AutoSize = true;
+                    label.Tag = k;
+                    label.Click += this.ch_disp_label_Click1;
+                    label.MouseMove += this.T_label_MouseMove;
+                    label.MouseLeave += this.T_label_MouseLeave;
+                    x += 16 + label.Width + 20;
                 }
             }
 
@@ -252,8 +251,7 @@ namespace QuaveZa
                 int num = (int) label.Tag;
                 // Clicking the label of a shown channel selects it in the first graph. Clicking
                 // the label of a hidden channel only shows it, and it is not selected.
-                bool flag = this.DispCHCheckBoxList[num].Checked;
-                if (flag)
+                if (this.DispCHCheckBoxList[num].Checked)
                 {
                     this.control_PerBlockDataGraph1.DataGraphList[0].SelectedIndex = num;
                     this.control_PerBlockDataGraph1.GraphDraw();
@@ -273,8 +271,7 @@ namespace QuaveZa
             {
                 // This bounds check is needed because num can exceed this value type's channel
                 // count, as the channel list uses the largest count over all value types.
-                bool flag = num < this.PerDispBlockAllData[i].Count;
-                if (flag)
+                if (num < this.PerDispBlockAllData[i].Count)
                 {
                     this.PerDispBlockAllData[i][num].DataInfomation.Disp = checkBox.Checked;
                 }
@@ -303,8 +300,7 @@ namespace QuaveZa
                 int index = (int) label.Tag;
                 // A label click respects the disabled state, so the last visible value type cannot
                 // be hidden through its label either.
-                bool flag = this.DispCheckBoxList[index].Enabled;
-                if (flag)
+                if (this.DispCheckBoxList[index].Enabled)
                 {
                     this.DispCheckBoxList[index].Checked = !this.DispCheckBoxList[index].Checked;
                 }
@@ -325,16 +321,14 @@ namespace QuaveZa
 
         private void DispDispCheckBox()
         {
-            bool flag = this.DispCheckBoxList == null;
-            if (!flag)
+            if (this.DispCheckBoxList != null)
             {
                 for (int i = 0; i < this.DispCheckBoxList.Count; i++)
                 {
                     // This writes only when the state differs, because setting Checked raises
                     // CheckedChanged, which re-enters this method through
                     // DispCheckBox_CheckedChanged.
-                    bool flag2 = this.DispCheckBoxList[i].Checked != this.PerDispBlockAllData[i].DataInfomation.Disp;
-                    if (flag2)
+                    if (this.DispCheckBoxList[i].Checked != this.PerDispBlockAllData[i].DataInfomation.Disp)
                     {
                         this.DispCheckBoxList[i].Checked = this.PerDispBlockAllData[i].DataInfomation.Disp;
                     }
@@ -343,8 +337,7 @@ namespace QuaveZa
                 int num = 0;
                 for (int j = 0; j < this.DispCheckBoxList.Count; j++)
                 {
-                    bool flag3 = this.DispCheckBoxList[j].Checked;
-                    if (flag3)
+                    if (this.DispCheckBoxList[j].Checked)
                     {
                         num++;
                     }
@@ -352,8 +345,7 @@ namespace QuaveZa
 
                 // Keeps at least one value type visible. When exactly one box is checked, that box
                 // is disabled so it cannot be unchecked, and the unchecked ones stay enabled.
-                bool flag4 = num == 1;
-                if (flag4)
+                if (num == 1)
                 {
                     for (int k = 0; k < this.DispCheckBoxList.Count; k++)
                     {
@@ -374,32 +366,28 @@ namespace QuaveZa
         {
             // A channel label is bold while it is selected in the first graph or while the mouse
             // is over it.
-            bool flag = this.control_PerBlockDataGraph1.DataGraphList[0].SelectedIndex == index ||
+            bool isBold = this.control_PerBlockDataGraph1.DataGraphList[0].SelectedIndex == index ||
                         this.DispCHLabelListMouseOn[index];
             // The font is replaced only when the style must change, since each change allocates a
             // new Font.
-            bool flag2 = this.DispCHLabelList[index].Font.Bold == flag;
-            if (!flag2)
+            if (this.DispCHLabelList[index].Font.Bold != isBold)
             {
-                FontStyle fs = flag ? FontStyle.Bold : FontStyle.Regular;
+                FontStyle fs = isBold ? FontStyle.Bold : FontStyle.Regular;
                 this.DispCHLabelList[index].Font = new Font(this.DispCHLabelList[index].Font, fs);
             }
         }
 
         private void DispCHCheckBoxAndLabel()
         {
-            bool flag = this.DispCHCheckBoxList == null;
-            if (!flag)
+            if (this.DispCHCheckBoxList != null)
             {
                 for (int i = 0; i < this.DispCHCheckBoxList.Count; i++)
                 {
-                    bool flag2 = this.DispCHCheckBoxList[i] != null;
-                    if (flag2)
+                    if (this.DispCHCheckBoxList[i] != null)
                     {
                         // The channel state is read back from channel k's first value type, while
                         // ch_disp_CheckedChanged writes it through the display view.
-                        bool flag3 = this.DispCHCheckBoxList[i].Checked != this.PerBlockAllData[i][0].DataInfomation.Disp;
-                        if (flag3)
+                        if (this.DispCHCheckBoxList[i].Checked != this.PerBlockAllData[i][0].DataInfomation.Disp)
                         {
                             this.DispCHCheckBoxList[i].Checked = this.PerBlockAllData[i][0].DataInfomation.Disp;
                         }
@@ -417,8 +405,7 @@ namespace QuaveZa
                 int num = 0;
                 for (int k = 0; k < this.DispCHCheckBoxList.Count; k++)
                 {
-                    bool flag4 = this.DispCHCheckBoxList[k] != null && this.DispCHCheckBoxList[k].Checked;
-                    if (flag4)
+                    if (this.DispCHCheckBoxList[k] != null && this.DispCHCheckBoxList[k].Checked)
                     {
                         num++;
                     }
@@ -426,13 +413,11 @@ namespace QuaveZa
 
                 // Same at-least-one rule for channels. Null placeholders are skipped, so channels
                 // without data never count.
-                bool flag5 = num == 1;
-                if (flag5)
+                if (num == 1)
                 {
                     for (int l = 0; l < this.DispCHCheckBoxList.Count; l++)
                     {
-                        bool flag6 = this.DispCHCheckBoxList[l] != null;
-                        if (flag6)
+                        if (this.DispCHCheckBoxList[l] != null)
                         {
                             this.DispCHCheckBoxList[l].Enabled = !this.DispCHCheckBoxList[l].Checked;
                         }
@@ -442,8 +427,7 @@ namespace QuaveZa
                 {
                     for (int m = 0; m < this.DispCHCheckBoxList.Count; m++)
                     {
-                        bool flag7 = this.DispCHCheckBoxList[m] != null;
-                        if (flag7)
+                        if (this.DispCHCheckBoxList[m] != null)
                         {
                             this.DispCHCheckBoxList[m].Enabled = true;
                         }
@@ -474,8 +458,7 @@ namespace QuaveZa
             {
                 // Subscribers run before the save prompt and may cancel the close. An exception
                 // from them is swallowed, and closing continues to the prompt.
-                bool flag = this.BeforeFormClosing != null;
-                if (flag)
+                if (this.BeforeFormClosing != null)
                 {
                     this.BeforeFormClosing(sender, e);
                     bool cancel = e.Cancel;
@@ -490,8 +473,7 @@ namespace QuaveZa
             }
 
             // The prompt appears only when there is data that has not been saved as CSV yet.
-            bool flag2 = !this.PerBlockAllData.CsvSaved && this.PerBlockAllData.DataCount > 0;
-            if (flag2)
+            if (!this.PerBlockAllData.CsvSaved && this.PerBlockAllData.DataCount > 0)
             {
                 DialogResult dialogResult = MessageBox.Show("データを保存しますか？", this.PerBlockAllData.DataInfomation.Title,
                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
@@ -500,8 +482,7 @@ namespace QuaveZa
                     case DialogResult.Yes:
                         // A failed or aborted save keeps the window open, so unsaved data is not
                         // lost by closing.
-                        bool flag3 = !this.FileSaveEventExecution();
-                        if (flag3)
+                        if (!this.FileSaveEventExecution())
                         {
                             e.Cancel = true;
                         }
@@ -526,8 +507,7 @@ namespace QuaveZa
         {
             set
             {
-                bool flag = value;
-                if (flag)
+                if (value)
                 {
                     // Any existing timer is torn down first, so enabling twice never leaves two
                     // timers ticking.
@@ -539,8 +519,7 @@ namespace QuaveZa
                 }
                 else
                 {
-                    bool flag2 = this.RefreshTimer != null;
-                    if (flag2)
+                    if (this.RefreshTimer != null)
                     {
                         this.RefreshTimer.Enabled = false;
                         this.RefreshTimer.Tick -= this.RefreshTimer_Tick;
@@ -554,8 +533,7 @@ namespace QuaveZa
         private void Form_AllData_SizeChanged(object sender, EventArgs e)
         {
             // A minimized state is never stored, so reopening never restores a minimized window.
-            bool flag = this.WindowState == FormWindowState.Minimized;
-            if (!flag)
+            if (this.WindowState != FormWindowState.Minimized)
             {
                 Class_LogStickSetting.DataFormWindowState = this.WindowState;
                 Class_LogStickSetting.DataFormSize = this.Size;
@@ -708,8 +686,7 @@ namespace QuaveZa
 
         protected override void Dispose(bool disposing)
         {
-            bool flag = disposing && this.components != null;
-            if (flag)
+            if (disposing && this.components != null)
             {
                 this.components.Dispose();
             }
