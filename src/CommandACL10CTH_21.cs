@@ -194,16 +194,16 @@ namespace QuaveZa
         /// </summary>
         protected Class_ACL10CTHReadDataList GetDataList(string para)
         {
-            string[] a_1de1 = para.Split(new char[] { ',' });
-            System.Collections.Generic.List<string> a_1de2 = new System.Collections.Generic.List<string>();
-            for (int d_index = 0; d_index < a_1de1.Length; d_index++)
+            string[] split_data = para.Split(new char[] { ',' });
+            System.Collections.Generic.List<string> data_list = new System.Collections.Generic.List<string>();
+            for (int d_index = 0; d_index < split_data.Length; d_index++)
             {
-                string value_ = a_1de1[d_index];
+                string value_ = split_data[d_index];
                 // Only four-character entries are kept, which drops blank and malformed tokens.
                 if (value_ == "" || value_.Length != 4) continue;
-                a_1de2.Add(value_);
+                data_list.Add(value_);
             }
-            if (a_1de2.Count != DownloadCount)
+            if (data_list.Count != DownloadCount)
             {
                 return null;
             }
@@ -212,13 +212,13 @@ namespace QuaveZa
             // executed in order. Reading n is stamped RecdataFirstDateTime plus n times the
             // interval in seconds.
             int dataCount = BaseParameter.DownLoadData[DataIndexCurrent].DataCount;
-            for (int p_index = 0; p_index < a_1de2.Count; p_index++)
+            for (int p_index = 0; p_index < data_list.Count; p_index++)
             {
                 //ここでデータを一つオブジェクトにして格納していく
                 Class_OneACL10CTHReadData read_data = new Class_OneACL10CTHReadData()
                 {
                     ReadDateTime = BaseParameter.RecCondition.RecdataFirstDateTime.AddSeconds(BaseParameter.RecCondition.Interval.Sec * dataCount++),
-                    SenACM = Convert.ToInt32(a_1de2[p_index].Substring(0, 4), 16),
+                    SenACM = Convert.ToInt32(data_list[p_index].Substring(0, 4), 16),
                     DataType = ENUM_DataListRowType.Value,
                 };
                 retv += read_data;

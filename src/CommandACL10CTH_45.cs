@@ -66,7 +66,7 @@ namespace QuaveZa
                 Interpret_str = Interpret_str.Substring(3);
                 Interpret_str = Interpret_str.Replace("\r", "");
 
-                decimal data_D = Convert.ToDecimal((Int32)(Convert.ToInt32(Interpret_str, 16)));
+                decimal data_D = Convert.ToDecimal(Convert.ToInt32(Interpret_str, 16));
                 decimal battery_v = 0;
                 // Raw value times 1.17/65535 times 23/3. Example: 0x8000 gives about 4.485 V.
                 battery_v = data_D * 1.17M / 65535.0M * 23.0M / 3.0M;

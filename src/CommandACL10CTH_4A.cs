@@ -65,7 +65,7 @@ namespace QuaveZa
                 Interpret_str = Interpret_str.Substring(3);
                 Interpret_str = Interpret_str.Replace("\r", "");
 
-                decimal data_D = Convert.ToDecimal((Int32)(Convert.ToInt32(Interpret_str, 16)));
+                decimal data_D = Convert.ToDecimal(Convert.ToInt32(Interpret_str, 16));
                 decimal battery_v = 0;
                 // Raw value times 1.225/1023 times 3.2. Example: 1023 gives 3.92 V.
                 battery_v = ((decimal)data_D * 1.225M / 1023.0M) * 3.2M;

@@ -119,33 +119,33 @@ namespace QuaveZa
         /// </summary>
         private void Draw()
         {
-            Bitmap _MAP_ = null;
-            Graphics _GPHS_ = null;
+            Bitmap bitmap = null;
+            Graphics graphics = null;
 
             try
             {
-                _MAP_ = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
-                _GPHS_ = Graphics.FromImage(_MAP_);
-                _GPHS_.ResetTransform();
-                _GPHS_.FillRectangle(System.Drawing.SystemBrushes.Control, 1, 1, _MAP_.Width, _MAP_.Height);
+                bitmap = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
+                graphics = Graphics.FromImage(bitmap);
+                graphics.ResetTransform();
+                graphics.FillRectangle(System.Drawing.SystemBrushes.Control, 1, 1, bitmap.Width, bitmap.Height);
                 // The ellipse spans Width-1 by Height-1 so its outline stays inside the bitmap.
                 // For example, a 20x20 lamp gets a 19x19 ellipse.
-                _GPHS_.FillEllipse(__BackColor__, 0, 0, _MAP_.Width - 1, _MAP_.Height - 1);
+                graphics.FillEllipse(__BackColor__, 0, 0, bitmap.Width - 1, bitmap.Height - 1);
 
                 if (__Frame__)
                 {
-                    _GPHS_.DrawEllipse(Pens.Black, 0, 0, _MAP_.Width - 1, _MAP_.Height - 1);
+                    graphics.DrawEllipse(Pens.Black, 0, 0, bitmap.Width - 1, bitmap.Height - 1);
                 }
 
-                this.Image = _MAP_;
+                this.Image = bitmap;
             }
             catch
             {
             }
             finally
             {
-                if (_GPHS_ != null)
-                    _GPHS_.Dispose();
+                if (graphics != null)
+                    graphics.Dispose();
             }
         }
     }

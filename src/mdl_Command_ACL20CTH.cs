@@ -785,10 +785,10 @@ namespace QuaveZa
                 //正常受信以外の場合、処理を終了
                 if (this.ReceivedDataType != ENUM_ReceivedDataType.Normal) { return; }
 
-                Double v9d = Convert.ToInt32(this.InCommand.String_.Substring(3).Replace("\r", ""), 16);
+                int raw_value = Convert.ToInt32(this.InCommand.String_.Substring(3).Replace("\r", ""), 16);
                 // The raw hex reading is converted to an external battery voltage. If parsing
                 // fails, the previous BatteryLevel is kept.
-                this.BaseParameter.BatteryLevel = Class_ACL20CTHModule.GetExternalBatteryVoltage((int)v9d);
+                this.BaseParameter.BatteryLevel = Class_ACL20CTHModule.GetExternalBatteryVoltage(raw_value);
                 return;
             }
             catch (Exception)
@@ -862,9 +862,9 @@ namespace QuaveZa
                 //正常受信以外の場合、処理を終了
                 if (this.ReceivedDataType != ENUM_ReceivedDataType.Normal) { return; }
 
-                Double v9d = Convert.ToInt32(this.InCommand.String_.Substring(3).Replace("\r", ""), 16);
+                int raw_value = Convert.ToInt32(this.InCommand.String_.Substring(3).Replace("\r", ""), 16);
                 // The raw hex reading is converted to an internal battery voltage.
-                this.BaseParameter.BatteryLevel_Internal = Class_ACL20CTHModule.GetInternalBatteryVoltage((int)v9d);
+                this.BaseParameter.BatteryLevel_Internal = Class_ACL20CTHModule.GetInternalBatteryVoltage(raw_value);
                 return;
             }
             catch (Exception)
@@ -938,10 +938,10 @@ namespace QuaveZa
                 //正常受信以外の場合、処理を終了
                 if (this.ReceivedDataType != ENUM_ReceivedDataType.Normal) { return; }
 
-                int v9d = Convert.ToInt32(this.InCommand.String_.Substring(3).Replace("\r", ""), 16);
+                int raw_value = Convert.ToInt32(this.InCommand.String_.Substring(3).Replace("\r", ""), 16);
                 // 0 means every 24 hours and 1 means every 32 points. Any other value, including
                 // an unexpected one, is treated as every hour.
-                switch (v9d)
+                switch (raw_value)
                 {
                     case 0:
                         this.BaseParameter.CloudUploadMode = Enum_CloudUploadMode.Every24H;
