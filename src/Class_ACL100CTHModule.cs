@@ -584,8 +584,8 @@ namespace QuaveZa
 
             Class_AllCommunicationParameter CommunicationParameter =
                         new Class_AllCommunicationParameter() +
-                        CommandACL100CTH_21.Get_Communication_Parameter(LogStickParameter, 0) +
-                        CommandACL100CTH_24.Get_Communication_Parameter(LogStickParameter, 8, 9);
+                        CommandACL100CTH_21.Get_Communication_Parameter(LogStickParameter, Index_Current) +
+                        CommandACL100CTH_24.Get_Communication_Parameter(LogStickParameter, Index_Temperature, Index_Humidity);
 
             if (_EventHandler_ != null)
                 CommunicationParameter.ComminicationCompleted += _EventHandler_;

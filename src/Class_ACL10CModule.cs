@@ -258,7 +258,7 @@ namespace QuaveZa {
             // downloaded readings are discarded.
             this.RefreshDownloadData();
             Class_AllCommunicationParameter ACP = new Class_AllCommunicationParameter();
-            ACP += CommandACL10C_21.Get_Communication_Parameter(this.LogStickParameter, 0);
+            ACP += CommandACL10C_21.Get_Communication_Parameter(this.LogStickParameter, Index_Current);
             if (_EventHandler_ != null) ACP.ComminicationCompleted += _EventHandler_;
             CommunicationQueue.AddQueueWithProgress(ACP, "ダウンロード");
         }

@@ -532,8 +532,8 @@ namespace QuaveZa
             this.RefreshDownloadData();
             var acp = new Class_AllCommunicationParameter();
 
-            acp += CommandACL10CTH_21.Get_Communication_Parameter(this.LogStickParameter, 0); //'リセット
-            acp += CommandACL10CTH_24.Get_Communication_Parameter(this.LogStickParameter, 1, 2); //スティックから読み込み
+            acp += CommandACL10CTH_21.Get_Communication_Parameter(this.LogStickParameter, Index_Current); //'リセット
+            acp += CommandACL10CTH_24.Get_Communication_Parameter(this.LogStickParameter, Index_Temperature, Index_Humidity); //スティックから読み込み
 
             if (_EventHandler_ != null)
             {

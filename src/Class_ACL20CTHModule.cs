@@ -460,8 +460,8 @@ namespace QuaveZa
             this.RefreshDownloadData();
             var _Parameter = new Class_AllCommunicationParameter();
 
-            _Parameter += CommandACL10CTH_21.Get_Communication_Parameter(LogStickParameter, 0);
-            _Parameter += CommandACL20CTH_24.Get_Communication_Parameter(LogStickParameter, 1, 2);
+            _Parameter += CommandACL10CTH_21.Get_Communication_Parameter(LogStickParameter, Index_Current);
+            _Parameter += CommandACL20CTH_24.Get_Communication_Parameter(LogStickParameter, Index_Temperature, Index_Humidity);
             if (_EventHandler_ != null) { _Parameter.ComminicationCompleted += _EventHandler_; }
             CommunicationQueue.AddQueueWithProgress(_Parameter, "ダウンロード");
         }

@@ -367,8 +367,8 @@ namespace QuaveZa
         {
             RefreshDownloadData();
             Class_AllCommunicationParameter cpack = new Class_AllCommunicationParameter();
-            cpack += CommandACL10CTH_21.Get_Communication_Parameter(this.LogStickParameter, 0);
-            cpack += CommandACL20CTH_24.Get_Communication_Parameter(this.LogStickParameter, 1, 2);
+            cpack += CommandACL10CTH_21.Get_Communication_Parameter(this.LogStickParameter, Index_Current);
+            cpack += CommandACL20CTH_24.Get_Communication_Parameter(this.LogStickParameter, Index_Temperature, Index_Humidity);
 
             if (_EventHandler_ != null)
                 cpack.ComminicationCompleted += _EventHandler_;

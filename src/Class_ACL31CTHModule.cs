@@ -396,8 +396,8 @@ namespace QuaveZa
             RefreshDownloadData();
             //データ保持数の取得
             var paramete = new Class_AllCommunicationParameter();
-            paramete += CommandACL10CTH_21.Get_Communication_Parameter(LogStickParameter, 0);
-            paramete += CommandACL20CTH_24.Get_Communication_Parameter(LogStickParameter, 1, 2);
+            paramete += CommandACL10CTH_21.Get_Communication_Parameter(LogStickParameter, Index_Current);
+            paramete += CommandACL20CTH_24.Get_Communication_Parameter(LogStickParameter, Index_Temperature, Index_Humidity);
             if (_EventHandler_ != null)
                 paramete.ComminicationCompleted += _EventHandler_;
             CommunicationQueue.AddQueueWithProgress(paramete, "ダウンロード");

@@ -391,8 +391,8 @@ namespace QuaveZa
             // so downloaded rows go into fresh series.
             this.RefreshDownloadData();
             Class_AllCommunicationParameter pack = new Class_AllCommunicationParameter()
-                + CommandACL10CTH_21.Get_Communication_Parameter(this.LogStickParameter, 0)
-                + CommandACL20CTH_24.Get_Communication_Parameter(this.LogStickParameter, 1, 2);
+                + CommandACL10CTH_21.Get_Communication_Parameter(this.LogStickParameter, Index_Current)
+                + CommandACL20CTH_24.Get_Communication_Parameter(this.LogStickParameter, Index_Temperature, Index_Humidity);
             if (_EventHandler_ != null) pack.ComminicationCompleted += _EventHandler_;
             //↓情報取得キューに入れる
             CommunicationQueue.AddQueueWithProgress(pack, "ダウンロード");

@@ -668,7 +668,7 @@ namespace QuaveZa
                 = new Class_AllCommunicationParameter();
 
             //全体記録データのダウンロード
-            all_parameter += CommandCL500TH_24.Get_Communication_Parameter(LogStickParameter, 0, 1);
+            all_parameter += CommandCL500TH_24.Get_Communication_Parameter(LogStickParameter, Index_Temperature, Index_Humidity);
 
             if (_EventHandler_ != null)
             {
