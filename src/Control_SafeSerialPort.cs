@@ -77,35 +77,29 @@ namespace QuaveZa
         /// <param name="buffer"></param>
         public void Write(byte[] buffer)
         {
-            // Every failure here, including the Error status exception, is swallowed, so a failed
-            // write gives the caller no sign at all.
-            try
+            // A failure here, including the Error status exception, reaches the caller, which
+            // ends the command as a port error.
+            if (this.ErrorStatus == Enum_SafeSerialPortErrorStatus.Error)
             {
-                if (this.ErrorStatus == Enum_SafeSerialPortErrorStatus.Error)
-                {
-                    ExceptionError();
-                    return;
-                }
+                ExceptionError();
+                return;
+            }
 
-                // Sends one byte at a time with a pause of at least 1 ms between bytes, so a
-                // 20-byte command takes at least about 20 ms.
-                foreach (byte element in buffer)
-                {
-                    //1byte送信
-                    byte[] buf = new byte[1];
-                    buf[0] = element;
-                    base.Write(buf, 0, buf.Length);
-                    System.Threading.Thread.Sleep(1);
-                }
-                // The monitor log is written only after every byte has gone out, and it is skipped
-                // if any write throws.
-                Form_CommMonitor.Write("\r\nWrite→" + GetString(buffer));
-                // Lets the UI handle pending messages, since this method runs on the UI thread.
-                System.Windows.Forms.Application.DoEvents();
-            }
-            catch
+            // Sends one byte at a time with a pause of at least 1 ms between bytes, so a
+            // 20-byte command takes at least about 20 ms.
+            foreach (byte element in buffer)
             {
+                //1byte送信
+                byte[] buf = new byte[1];
+                buf[0] = element;
+                base.Write(buf, 0, buf.Length);
+                System.Threading.Thread.Sleep(1);
             }
+            // The monitor log is written only after every byte has gone out, and it is skipped
+            // if any write throws.
+            Form_CommMonitor.Write("\r\nWrite→" + GetString(buffer));
+            // Lets the UI handle pending messages, since this method runs on the UI thread.
+            System.Windows.Forms.Application.DoEvents();
         }
         /// <summary>
         /// 入ってるbytesだけを読む
@@ -113,7 +107,7 @@ namespace QuaveZa
         /// <returns></returns>
         public virtual byte[] Read()
         {
-            // This check sits outside the try, so unlike Write, Read throws when the port is in
+            // This check sits outside the try, so, like Write, Read throws when the port is in
             // error.
             if (this.ErrorStatus == Enum_SafeSerialPortErrorStatus.Error)
             {

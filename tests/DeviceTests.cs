@@ -51,6 +51,9 @@ namespace QuaveZa.Tests
                 Assert.Equal(1, mute.Count("00 "));
                 Assert.False(Class_CommunicationUnit.PortIsOpen);
             }
+            // A write to a port that has gone fails, so the command ends as a port error.
+            var gone = new Control_CommunicationSerialPort { PortName = "/dev/ttyUSB9" };
+            Assert.ThrowsAny<Exception>(() => gone.Write(new byte[] { 0x30 }));
         }
 
         [Fact]
