@@ -117,7 +117,7 @@ namespace QuaveZa
             | System.Windows.Forms.AnchorStyles.Right)));
             this.groupBox_CloudInfo.Controls.Add(this.panel_cloud_setting);
             this.groupBox_CloudInfo.Controls.Add(this.label_no_setting);
-            this.groupBox_CloudInfo.Location = new System.Drawing.Point(210, 600);
+            this.groupBox_CloudInfo.Location = new System.Drawing.Point(210, 458);
             this.groupBox_CloudInfo.Name = "groupBox_CloudInfo";
             this.groupBox_CloudInfo.Size = new System.Drawing.Size(401, 81);
             this.groupBox_CloudInfo.TabIndex = 12;
@@ -252,7 +252,7 @@ namespace QuaveZa
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(642, 477);
+            this.ClientSize = new System.Drawing.Size(642, 548);
             this.Controls.Add(this.button_CloudDel);
             this.Controls.Add(this.button_edit);
             this.Controls.Add(this.button_CloudAdd);
@@ -269,6 +269,7 @@ namespace QuaveZa
             this.Text = "クラウド操作パネル";
             this.Load += new System.EventHandler(this.Form_CloudControlPanel_Load);
             this.Shown += new System.EventHandler(this.Form_CloudControlPanel_Shown);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form_CloudControlPanel_FormClosed);
             this.SizeChanged += new System.EventHandler(this.Form_CloudControlPanel_SizeChanged);
             this.groupBox_CloudInfo.ResumeLayout(false);
             this.panel_cloud_setting.ResumeLayout(false);

@@ -133,6 +133,16 @@ namespace QuaveZa
         }
 
         /// <summary>
+        /// 閉じた時
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Form_CloudControlPanel_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            OperationEnabledChanged -= Class_AppStatus_OperationEnabledChanged;
+        }
+
+        /// <summary>
         /// 操作が可能かどうかのプロパティが変更された時
         /// </summary>
         /// <param name="sender"></param>
@@ -239,8 +249,8 @@ namespace QuaveZa
         private void InfoUpdate()
         {
             listBox_CloudList.Enabled = false;
-            // The wait message is closed in finally, so it also disappears when the fetch throws;
-            // any exception is dropped silently.
+            // The display is refreshed and the wait message closed in finally, so the list is
+            // enabled again and the wait message disappears also when the fetch throws.
             Form_WaitMessage.CommunicationStart("情報更新", "情報更新中\r\n\r\nしばらくお待ち下さい");
             // Lets the wait message draw before the blocking module and network calls below.
             Application.DoEvents();
@@ -264,14 +274,14 @@ namespace QuaveZa
                     CloudModule.InfomationUpdate(SelectedCloudSetting);
                 }
 
-                //表示を更新
-                Disp();
             }
             catch
             {
             }
             finally
             {
+                //表示を更新
+                Disp();
                 Form_WaitMessage.CommunicationEnd();
             }
         }

@@ -124,11 +124,17 @@ namespace QuaveZa.Tests
             Class_LogStickSetting.Save();
             using (var panel = Open())
             {
+                // With no terminal, the notice to add one lies inside the panel.
+                Assert.True(panel.ClientRectangle.Contains(StandIn.Field<GroupBox>(panel, "groupBox_CloudInfo").Bounds));
                 StandIn.Answering(() => StandIn.Field<Button>(panel, "button_CloudAdd").PerformClick(), form => Fill(form, CL500));
                 Assert.IsType<Class_CL500THCloudModule>(Form_CloudControlPanel.CloudModule);
                 StandIn.Answering(() => StandIn.Field<Button>(panel, "button_edit").PerformClick(), form => Fill(form, ACL30));
                 // The panel loads the edited terminal.
                 Assert.IsType<Class_ACL30CTHCloudModule>(Form_CloudControlPanel.CloudModule);
+                // A closed panel no longer listens to the static operation flag.
+                panel.Close();
+                var listeners = (EventHandler)typeof(Form_CloudControlPanel).GetField("OperationEnabledChanged", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                Assert.DoesNotContain(panel, listeners?.GetInvocationList().Select(d => d.Target) ?? new object[0]);
             }
             Assert.Equal(new[] { "TOKEN-ACL30" }, Reloaded().Select(t => t.Token));
             using (var panel = Open())
