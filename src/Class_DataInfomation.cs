@@ -83,8 +83,7 @@ namespace QuaveZa
             MaxValue = 100000;
             MinValue = -100000;
             CsvSaved = false;
-            // Stays null unless set from outside; SetValue only copies into it when it already
-            // exists.
+            // Stays null unless set from outside or copied by SetValue.
             ConvertSetValue = null;
             ConvertMessage = "";
         }
@@ -123,12 +122,8 @@ namespace QuaveZa
             MaxValue = value.MaxValue;
             MinValue = value.MinValue;
             CsvSaved=value.CsvSaved;
-            // When this object has no ConvertSetValue it stays null even if the source has one, so
-            // GetDeepCopy does not copy conversion settings.
-            if (ConvertSetValue != null)
-            {
-                ConvertSetValue.SetValue(value.ConvertSetValue);
-            }
+            // Deep-copied like Alarm, so GetDeepCopy keeps the conversion settings.
+            ConvertSetValue = value.ConvertSetValue?.GetDeepCopy();
             ConvertMessage = value.ConvertMessage;
         }
 
