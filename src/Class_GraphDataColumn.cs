@@ -19,11 +19,11 @@ namespace QuaveZa
             this.CellTemplate = new Class_GraphDataCell();
 
             this.Name = name_;
-            HeaderText = headertext_;
 
             // Replacing the header cell gives double-click on the header the toggle of this whole
-            // column.
+            // column. The header text is held by the header cell, so it is set after this.
             this.HeaderCell = new Class_GraphDataColumnHeaderCell();
+            HeaderText = headertext_;
 
             this.MinimumWidth = 115;
 
