@@ -57,8 +57,8 @@ namespace HPdf
         /// lands in.
         /// </summary>
         public Single c;
-        public Single y;
         public Single m;
+        public Single y;
         public Single k;
     }
 }
