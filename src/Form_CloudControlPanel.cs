@@ -273,7 +273,6 @@ namespace QuaveZa
                 {
                     CloudModule.InfomationUpdate(SelectedCloudSetting);
                 }
-
             }
             catch
             {
